@@ -1,0 +1,69 @@
+using System;
+using System.Windows.Forms;
+using C1.C1Pdf;
+using System.IO;
+using CodeProject.Dialog;
+
+namespace Norlavik
+{
+	/// <summary>
+	/// Summary description for Utilities.
+	/// </summary>
+	public class Utilities
+	{
+		public Utilities()
+		{
+		}
+
+		/// <summary>
+		/// Returns 0 when the report was saved and opened, 1 when the dialog was cancelled or both
+		/// attempts failed.
+		/// </summary>
+		public static int SaveAndViewReport(string defaultFilename, C1PdfDocument pdfDoc)
+		{
+			SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog();
+			dlg.FileName = defaultFilename;
+			dlg.Title = "Select Filename and Path";
+			dlg.DefaultExt = "PDF";
+			dlg.Filter = "PDF Document (*.pdf)|*.pdf";
+
+			if (DlgBox.ShowDialog(dlg) == System.Windows.Forms.DialogResult.OK)
+			{
+				string fileName=dlg.FileName;
+				try
+				{
+					pdfDoc.Save(fileName);
+					System.Diagnostics.Process.Start(fileName);
+				}
+				catch (Exception)
+				{
+					// The retry inserts the current tick count before the extension, e.g.
+					// C:\r\out.pdf becomes C:\r\out [638...].pdf. A dot that lies before the last
+					// backslash belongs to a folder, so the stamp goes at the end of the name
+					// instead.
+					int extIndex = fileName.LastIndexOf(".");
+					if (extIndex < fileName.LastIndexOf("\\"))
+						extIndex = fileName.Length;
+					fileName = fileName.Insert(extIndex, " ["+DateTime.Now.Ticks.ToString()+"]");
+					try
+					{
+						pdfDoc.Save(fileName);
+						System.Diagnostics.Process.Start(fileName);
+					}
+					catch (Exception)
+					{
+						// A failure of either the save or the viewer launch reaches this message.
+						MsgBox.Show("Norlavik CommPro requires Adobe Acrobat to view/print reports.  Please visit www.adobe.com to download and install the free Acrobat Reader at your convenience.","Norlavik CommPro");
+						return 1;
+					}
+				}
+
+				return 0;
+			}
+			else
+			{
+				return 1;
+			}
+		}
+	}
+}

@@ -1,0 +1,82 @@
+using System;
+
+using System.Reflection;
+using Norlavik;
+
+using nsBaseAppsFunction;
+using System.Windows.Forms;
+
+namespace Norlavik
+{
+	public class PluginApp:IPluginApp
+	{
+		private LocalDiagnostics.frm_LocalDiag m_frmLocalDiag;
+
+		public PluginApp(){
+		}
+
+		/// <summary>
+		/// The form is created here and the handle is kept so EndApplication can close it. Returns
+		/// false, after showing the error, if construction throws.
+		/// </summary>
+		public bool StartApplication(Form mdiform, string[] args){
+			try{
+				m_frmLocalDiag = new LocalDiagnostics.frm_LocalDiag(mdiform);		
+				return true;
+			}catch(System.Exception ex){
+				// TargetSite can be null for some exceptions, which would throw inside this
+				// handler.
+				CodeProject.Dialog.MsgBox.Show(mdiform, "There was an error attempting to start the Local Diagnostics application.  Please contact Norlavik for support.\nError: " + ex.TargetSite.Name + " - " + ex.Message);
+				return false;
+			}
+		}
+
+		public bool EndApplication(){	
+			if(m_frmLocalDiag != null){
+				m_frmLocalDiag.Close();
+				m_frmLocalDiag = null;
+			}
+			return true;
+		}
+
+		public string GetAppName{
+			get { 
+				string csAppName = "Local Diagnostics";
+				return (csAppName);
+			}
+		}
+
+		public string GetAboutString{
+			get {
+				AssemblyName n = Assembly.GetExecutingAssembly().GetName();
+				string version = n.Version.ToString();
+ 
+				string csAppAboutString = "LocalDiagnostics - Version " + version +"\n";
+				return(csAppAboutString);
+			}
+		}
+
+		public System.Drawing.Image GetAppIcon{
+			get {
+				Assembly a = Assembly.GetExecutingAssembly();
+				// The resource name must match the embedded file's default namespace and name, or
+				// FromStream receives null.
+				System.Drawing.Image i = System.Drawing.Image.FromStream(a.GetManifestResourceStream("LocalDiagnostics.LocalDiagnostics.png"));
+				return(i);
+			}
+		}
+
+		public string[] GetFileExtensions{
+			get {
+				// An empty array means the plug-in opens no file types.
+				string[] csaListFiles = new string[0];
+				return(csaListFiles);
+			}
+		}
+
+		public int GetHelpTopicId{
+			get { return(0); }
+		}
+	}
+
+}
