@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using DorneRix;
+using Xunit;
+
+namespace CommPro.Tests
+{
+	public class ShellTests
+	{
+		[Fact]
+		public void HelpAboutShowsTheShellVersionAndExitCloses()
+		{
+			string output = Program.RunInProgramFolder(nameof(AboutThenExit));
+
+			Assert.Contains("CommPro Shell - Version 1.1.11\n", output);
+			Assert.Contains("closed: True", output);
+		}
+
+		public static void AboutThenExit(string[] args)
+		{
+			frm_Main main = new frm_Main(new string[0]);
+			foreach (string text in Ui.AnswerDialogs(() => Ui.ClickTool(main, "menuHelpAbout")))
+				Console.WriteLine("about: " + text);
+			Ui.ClickTool(main, "menuFileExit");
+			Console.WriteLine("closed: " + main.IsDisposed);
+		}
+
+		[Fact]
+		public void AFileNoPluginOpensEndsInAMessage()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "network.unknown");
+			File.WriteAllText(file, "x");
+
+			string output = Program.RunInProgramFolder(nameof(StartWithFile), file);
+
+			Assert.Contains("The appropriate application could not be found for the file (" + file + ")", output);
+		}
+
+		public static void StartWithFile(string[] args)
+		{
+			frm_Main main = null;
+			foreach (string text in Ui.AnswerDialogs(() => main = new frm_Main(args)))
+				Console.WriteLine("dialog: " + text);
+			main.Close();
+		}
+	}
+}
