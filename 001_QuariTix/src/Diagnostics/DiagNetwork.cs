@@ -400,7 +400,7 @@ namespace Diagnostics
                 _dirty = true;
 
                 // Connection mode dependancy
-                if (this.ConnectionManager.Mode == ConnectionMode.RS232)
+                if (this.ConnectionManager.Mode == ConnectionMode.Serial)
                 {
                     _theParser = new DiagParser(this.ConnectionManager.SerialPort);
                 }
@@ -625,43 +625,43 @@ namespace Diagnostics
         {
             switch(entry.AlertType)
             {
-                case DiagAlertLogEntry.TYPE_IN_SIGNAL:
+                case DiagAlertLogEntry.ALERT_SIGNAL:
                     if (_options.AlertsConfig.InSignalEmailNotificationEnabled)
                     {
                         SendAlertEmail(entry);
                     }
                     break;
-                case DiagAlertLogEntry.TYPE_IN_MARGIN:
+                case DiagAlertLogEntry.ALERT_MARGIN:
                     if (_options.AlertsConfig.InMarginEmailNotificationEnabled)
                     {
                         SendAlertEmail(entry);
                     }
                     break;
-                case DiagAlertLogEntry.TYPE_IN_NOISE:
+                case DiagAlertLogEntry.ALERT_NOISE:
                     if (_options.AlertsConfig.InNoiseEmailNotificationEnabled)
                     {
                         SendAlertEmail(entry);
                     }
                     break;
-                case DiagAlertLogEntry.TYPE_DECODE:
+                case DiagAlertLogEntry.ALERT_DECODE:
                     if (_options.AlertsConfig.DecodeEmailNotificationEnabled)
                     {
                         SendAlertEmail(entry);
                     }
                     break;
-                case DiagAlertLogEntry.TYPE_NO_RESPONSE:
+                case DiagAlertLogEntry.ALERT_RESPONSE:
                     if (_options.AlertsConfig.ResponseEmailNotificationEnabled)
                     {
                         SendAlertEmail(entry);
                     }
                     break;
-                case DiagAlertLogEntry.TYPE_ANALOG_VOLTAGE:
+                case DiagAlertLogEntry.ALERT_VOLTAGE:
                     if (_options.AlertsConfig.VoltageEmailNotificationEnabled)
                     {
                         SendAlertEmail(entry);
                     }
                     break;
-                case DiagAlertLogEntry.TYPE_VSWR:
+                case DiagAlertLogEntry.ALERT_VSWR:
                     if (_options.AlertsConfig.VswrEmailNotificationEnabled)
                     {
                         SendAlertEmail(entry);

@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
 
-using Norlavik.IO;
-using Norlavik.Data;
 using Norlavik;
 using SerialNET;
 using CodeProject.Dialog;

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
 
-using Norlavik.IO;
 using CodeProject.Dialog;
 
 namespace QuariTix

@@ -619,7 +619,7 @@ namespace QuariTix
 						// For example, a calibration of 200 gives 200, 180, ... 20 and then 0. The
 						// cast to byte in button_change_Click keeps only the low 8 bits of any
 						// value above 255.
-						comboBox_newValue.Items.Add( new ChangeItem( "Power Level 10", (int)(Math.Round(_theRadio.RFXmitPowerCalibration))));
+						comboBox_newValue.Items.Add( new ChangeItem( "Power Level 10", (int)(Math.Round((double)_theRadio.RFXmitPowerCalibration))));
 						comboBox_newValue.Items.Add( new ChangeItem( "Power Level 9", (int)(Math.Round(0.9 * _theRadio.RFXmitPowerCalibration))));
 						comboBox_newValue.Items.Add( new ChangeItem( "Power Level 8", (int)(Math.Round(0.8 * _theRadio.RFXmitPowerCalibration))));
 						comboBox_newValue.Items.Add( new ChangeItem( "Power Level 7", (int)(Math.Round(0.7 * _theRadio.RFXmitPowerCalibration))));
