@@ -93,6 +93,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal bool[] m_checked = new bool[1];
 
 		public StateButtonTool(string key) : base(key) { }
+		public StateButtonTool(string key, string optionSetKey) : base(key) { }
 
 		public bool Checked
 		{
