@@ -3,7 +3,6 @@ using System;
 using System.Reflection;
 using Norlavik;
 
-using nsBaseAppsFunction;
 using System.Windows.Forms;
 
 namespace Norlavik
