@@ -384,13 +384,14 @@ namespace C1.Win.C1Chart
 			}
 		}
 
-		/// <summary>Values from Min to Max every UnitMajor, thinned so labels stay about 40 pixels apart.</summary>
+		/// <summary>Multiples of UnitMajor from Min to Max, thinned (by 2, 5, 10...) so labels stay about 30 pixels apart.</summary>
 		private static List<double> Ticks(Axis axis, int pixels)
 		{
 			List<double> ticks = new List<double>();
 			double unit = axis.UnitMajor > 0 ? axis.UnitMajor : (axis.Max - axis.Min) / 10;
-			unit *= Math.Max(1, Math.Ceiling(40 * (axis.Max - axis.Min) / unit / pixels));
-			for (double v = axis.Min; v <= axis.Max + unit / 1000; v += unit)
+			double thin = Math.Ceiling(30 * (axis.Max - axis.Min) / unit / pixels);
+			unit *= thin <= 1 ? 1 : thin <= 2 ? 2 : thin <= 5 ? 5 : 10 * Math.Ceiling(thin / 10);
+			for (double v = Math.Ceiling(axis.Min / unit - 1e-9) * unit; v <= axis.Max + unit / 1000; v += unit)
 				ticks.Add(v);
 			return ticks;
 		}
