@@ -3,9 +3,12 @@
 // report per slave (F5) every second; polls (F8) are answered from each radio's EEPROM table (F2
 // from the master, F8 from a slave); a write (F9) is acknowledged (F3) and a commit (FA) puts it
 // into the table. Signal, noise, voltage, temperature and VSWR wander; the far slave is weak.
+// After count seconds, or when RadioSim is stopped, the link is reset, as when the radio is lost.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 
 namespace RadioSim
@@ -31,6 +34,11 @@ namespace RadioSim
 		public static void Serve(Stream stream, int count)
 		{
 			Radio[] radios = { Make(2451000, "MASTER", 0, 20), Make(2451101, "PUMP STATION", 85, 22), Make(2451102, "FAR WELL", 44, 20) };
+			// A lost radio leaves no orderly close behind: closing resets the link.
+			PropertyInfo property = typeof(NetworkStream).GetProperty("Socket", BindingFlags.Instance | BindingFlags.NonPublic);
+			Socket socket = stream is NetworkStream ? (Socket)property.GetValue(stream) : null;
+			if (socket != null)
+				socket.LingerState = new LingerOption(true, 0);
 			object sync = new object();
 			bool gone = false;
 			Thread reader = new Thread(() =>
@@ -68,6 +76,8 @@ namespace RadioSim
 				}
 				Thread.Sleep(1000);
 			}
+			if (socket != null)
+				socket.Close();
 		}
 
 		private static Radio Make(int id, string name, int signal, int noise)
