@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Diagnostics;
+using Infragistics.Win.UltraWinEditors;
+
+namespace CommPro.Tests.Diagnostics
+{
+	/// <summary>The radio stand-in in mode "diag" on a free loopback port, one client after another.</summary>
+	public sealed class DiagRadioSim : IDisposable
+	{
+		private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
+
+		public DiagRadioSim(int seconds = int.MaxValue)
+		{
+			m_listener.Start();
+			Thread thread = new Thread(() =>
+			{
+				try
+				{
+					while (true)
+						using (TcpClient client = m_listener.AcceptTcpClient())
+							try { RadioSim.DiagMode.Serve(client.GetStream(), seconds); } catch (Exception) { }
+				}
+				catch (Exception) { }
+			});
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		public int Port
+		{
+			get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; }
+		}
+
+		public void Dispose()
+		{
+			m_listener.Stop();
+		}
+	}
+
+	public static class DiagUi
+	{
+		/// <summary>Runs action; each modal dialog that opens meanwhile is handed once to answer.</summary>
+		public static void WithDialogs(Action action, Action<Form> answer)
+		{
+			HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					if (form.Modal && seen.Add(form))
+						answer(form);
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		public static void PumpUntil(Func<bool> done, int seconds = 20)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!done() && DateTime.Now < end)
+				Ui.Pump(20);
+		}
+
+		/// <summary>Picks TCP/IP in frmConnect, enters the address and port and presses Next.</summary>
+		public static void ConnectTcp(Form dialog, string address, int port)
+		{
+			Find<UltraOptionSet>(dialog, "optConnectionMethod").CheckedIndex = (int)ConnectionMode.IP;
+			Find<TextBox>(dialog, "txtIPAddress").Text = address;
+			Find<TextBox>(dialog, "txtIPPort").Text = port.ToString();
+			Find<Button>(dialog, "cmdNext").PerformClick();
+		}
+
+		/// <summary>A DiagNetwork on a form with a handle, its events hooked as frm_Diag hooks them, set for TCP to the port.</summary>
+		public static DiagNetwork Network(int port)
+		{
+			Form form = new Form();
+			IntPtr handle = form.Handle;
+			DiagNetwork network = new DiagNetwork(form);
+			network.RadioUpdatedEvent += delegate { };
+			network.ResponsesUpdatedEvent += delegate { };
+			network.ClearNetworkResultsEvent += delegate { };
+			network.DisconnectedEvent += delegate { };
+			network.ConnectionManager.Mode = ConnectionMode.IP;
+			network.ConnectionManager.IPAddress = "127.0.0.1";
+			network.ConnectionManager.IPPort = port;
+			return network;
+		}
+
+		/// <summary>
+		/// Disconnects and lets the UI thread take the parser's last disconnect notice, which Mono's
+		/// thread abort raises while the parser waits on the socket.
+		/// </summary>
+		public static void Disconnect(DiagNetwork network)
+		{
+			network.Disconnect();
+			Ui.Pump(300);
+		}
+
+		/// <summary>Opens frm_Diag in an MDI parent and connects it through frmConnect, answered by answer.</summary>
+		public static frm_Diag Open(Action<Form> answer)
+		{
+			Form mdi = new Form { IsMdiContainer = true };
+			mdi.Show();
+			frm_Diag form = new frm_Diag(mdi, null);
+			WithDialogs(() => Ui.ClickTool(form, "toolConnect"), answer);
+			return form;
+		}
+
+		public static ListView Radios(Control form)
+		{
+			return Find<ListView>(form, "lvRadios");
+		}
+
+		/// <summary>The radio list's row for the id, its cells joined by '|', or null.</summary>
+		public static string Row(Control form, string id)
+		{
+			ListViewItem item = Radios(form).Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == id);
+			return item == null ? null : string.Join("|", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+		}
+
+		/// <summary>Closes the form, declining to save, and its MDI parent.</summary>
+		public static void Close(frm_Diag form)
+		{
+			Form mdi = form.MdiParent;
+			Ui.AnswerDialogs(() => form.Close(), DialogResult.No);
+			mdi.Close();
+			Ui.Pump(300);
+		}
+	}
+}
