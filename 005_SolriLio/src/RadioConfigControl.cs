@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Xml;
-using org.norlavik.dialogs;
 using SerialNET;
 
 namespace SolriLio
