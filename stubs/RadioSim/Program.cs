@@ -29,6 +29,7 @@ namespace RadioSim
 					{
 						switch (mode)
 						{
+							case "dio": DioMode.Serve(client.GetStream(), count); break;
 							default:
 								Console.Error.WriteLine("unknown mode " + mode);
 								return 2;
