@@ -88,7 +88,7 @@ namespace CommPro.Tests
 			return null;
 		}
 
-		private static IEnumerable<string> AllText(Control control)
+		public static IEnumerable<string> AllText(Control control)
 		{
 			if (!string.IsNullOrEmpty(control.Text))
 				yield return control.Text;

@@ -1,0 +1,358 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using QuaviMex;
+using RadioSim;
+using Xunit;
+
+namespace CommPro.Tests.Configurator
+{
+	/// <summary>
+	/// The Configurator (005 DIO control, 006 frm_main) against the DIO radio stand-in. Each case
+	/// runs in a child process from the program folder, where the schema and ConfigSettings.xml live.
+	/// </summary>
+	public class ConfiguratorTests
+	{
+		[Fact]
+		public void StartsOnTheSavedComPortAndKeepsANewChoice()
+		{
+			string output = Program.RunInProgramFolder(nameof(ComPortChoice));
+
+			Assert.Contains("shown: COM2\n", output);
+			Assert.Contains("read on COM2: 662-316\n", output);
+			Assert.Contains("kept: 1\n", output);
+		}
+
+		public static void ComPortChoice(string[] args)
+		{
+			int port = StartRadio(DioMode.Serve);
+			Environment.SetEnvironmentVariable("SERIALNET_PORTS", "1=127.0.0.1:1,2=127.0.0.1:" + port);
+			ConfigOptions options = new ConfigOptions();
+			options.Port = 2;
+			options.SaveToFile();
+			frm_main form = Start();
+			Console.WriteLine("shown: " + Field(form, "comboBox_port"));
+			Click(form, "toolRead");
+			Console.WriteLine("read on COM2: " + Field(form, "label_radioSerialNumber"));
+			((ComboBox)form.Controls.Find("comboBox_port", true)[0]).SelectedItem = "COM1";
+			Console.WriteLine("kept: " + new ConfigOptions().Port);
+		}
+
+		[Fact]
+		public void ReadFromRadioShowsItsSerialFirmwareAndSettings()
+		{
+			string output = Program.RunInProgramFolder(nameof(ReadRadio));
+
+			Assert.Contains("dialog: Read Radio Config\nNOTE: This will overwrite the current on-screen configuration.\n\nConfirm DIO radio powered on, connect(ed) to COM1", output);
+			Assert.Contains("serial 662-316 firmware 9160b2 unit 5 key 9 network 1234 rf True delay1 1500 failsafe1 3000 On\n", output);
+		}
+
+		public static void ReadRadio(string[] args)
+		{
+			StartRadio(DioMode.Serve);
+			frm_main form = Start();
+			Click(form, "toolRead");
+			Console.WriteLine("serial " + Field(form, "label_radioSerialNumber") + " firmware " + Field(form, "label_radioFirmware") + Settings(form));
+		}
+
+		[Fact]
+		public void AnEditedValueIsWrittenAndReadBack()
+		{
+			string output = Program.RunInProgramFolder(nameof(WriteThenReadBack));
+
+			Assert.Contains("dialog: Write Radio Config\nNOTE: This will overwrite the configuration stored in the radio.\n\nConfirm DIO radio powered on, connected to COM1", output);
+			Assert.Contains("after reset: unit 1 key 6 network 515", output);
+			Assert.Contains("read back: unit 5 key 9 network 2345 rf True delay1 700 failsafe1 3000 On\n", output);
+		}
+
+		public static void WriteThenReadBack(string[] args)
+		{
+			StartRadio(DioMode.Serve);
+			frm_main form = Start();
+			Click(form, "toolRead");
+			Edit(form);
+			Click(form, "toolWrite");
+			Click(form, "toolReset");
+			Console.WriteLine("after reset:" + Settings(form));
+			Click(form, "toolRead");
+			Console.WriteLine("read back:" + Settings(form));
+		}
+
+		[Fact]
+		public void SavedIrcReopensFromTheCommandLineWithTheSameValuesAndAnotherShapeIsRejected()
+		{
+			string output = Program.RunInProgramFolder(nameof(SaveAndReopen));
+
+			Assert.Contains("saved: <solriLio", output);
+			Assert.Contains("reopened: serial 662-316 firmware 9160b2 description bench unit unit 5 key 9 network 1234 rf True delay1 1500 failsafe1 3000 On\n", output);
+			Assert.Contains("dialog: User Configuration not valid\nThis user configuration appears to be invalid.", output);
+			Assert.Contains("rejected: unit 1 key 6 network 515", output);
+		}
+
+		public static void SaveAndReopen(string[] args)
+		{
+			StartRadio(DioMode.Serve);
+			frm_main form = Start();
+			Click(form, "toolRead");
+			form.Controls.Find("textBox_userDescription", true)[0].Text = "bench unit";
+			string file = Path.Combine(Path.GetTempPath(), "dio-test.irc");
+			File.Delete(file);
+			Click(form, "toolSave", file);
+			Console.WriteLine("saved: " + File.ReadAllText(file));
+			form.Close();
+
+			// As CommPro.exe file.irc does.
+			DorneRix.frm_Main shell = null;
+			foreach (string text in Ui.AnswerDialogs(() => shell = new DorneRix.frm_Main(new string[] { file })))
+				Console.WriteLine("dialog: " + text);
+			form = (frm_main)shell.MdiChildren[0];
+			Console.WriteLine("reopened: serial " + Field(form, "label_radioSerialNumber") + " firmware " + Field(form, "label_radioFirmware")
+				+ " description " + Field(form, "textBox_userDescription") + Settings(form));
+			form.Close();
+
+			string other = Path.Combine(Path.GetTempPath(), "dio-other.irc");
+			File.WriteAllText(other, "<solriLio><config configType=\"userConfig\" radioType=\"DIO\" /><network id=\"1\" /></solriLio>");
+			foreach (string text in Ui.AnswerDialogs(() => form = Start(other)))
+				Console.WriteLine("dialog: " + text);
+			Console.WriteLine("rejected:" + Settings(form));
+		}
+
+		[Fact]
+		public void ResetRestoresTheDefaultsAndClosingOffersToSave()
+		{
+			string output = Program.RunInProgramFolder(nameof(ResetAfterRead));
+
+			Assert.Contains("dialog: Reset to Factory Defaults\nNOTE: This will overwrite the current on-screen configuration.\n\nReally Reset DIO Radio Factory Defaults?", output);
+			Assert.Contains("reset: serial -- unit 1 key 6 network 515 rf False delay1 0 failsafe1 10000 Last\n", output);
+			Assert.Contains("dialog: Configurator\nThe configuration has changed.  Save it before closing?", output);
+		}
+
+		public static void ResetAfterRead(string[] args)
+		{
+			StartRadio(DioMode.Serve);
+			frm_main form = Start();
+			Click(form, "toolRead");
+			Click(form, "toolReset");
+			Console.WriteLine("reset: serial " + Field(form, "label_radioSerialNumber") + Settings(form));
+			foreach (string text in Ui.AnswerDialogs(() => form.Close(), DialogResult.No))
+				Console.WriteLine("dialog: " + text);
+		}
+
+		[Fact]
+		public void DocumentationWritesAPdfReport()
+		{
+			string output = Program.RunInProgramFolder(nameof(Document));
+
+			Assert.Contains("pdf: %PDF", output);
+		}
+
+		public static void Document(string[] args)
+		{
+			StartRadio(DioMode.Serve);
+			frm_main form = Start();
+			Click(form, "toolRead");
+			string file = Path.Combine(Path.GetTempPath(), "dio-test.pdf");
+			File.Delete(file);
+			Click(form, "toolDocument", file);
+			Console.WriteLine("pdf: " + File.ReadAllText(file).Substring(0, 4));
+			// With no PDF viewer here the report is saved a second time under a stamped name.
+			foreach (string saved in Directory.GetFiles(Path.GetTempPath(), "dio-test*.pdf"))
+				File.Delete(saved);
+		}
+
+		[Fact]
+		public void AReadWithNoRadioEndsInAMessage()
+		{
+			string output = Program.RunInProgramFolder(nameof(ReadWithoutRadio));
+
+			Assert.Contains("dialog: Configurator\nNo radio could be reached on COM1.", output);
+			Assert.Contains("dialog: Error Reading Radio Type\nError Verifying Radio Type.", output);
+			Assert.Contains("still: --\n", output);
+		}
+
+		public static void ReadWithoutRadio(string[] args)
+		{
+			Environment.SetEnvironmentVariable("SERIALNET_PORTS", "1=127.0.0.1:1");
+			frm_main form = Start();
+			Click(form, "toolRead");
+			// A device on the port that never answers.
+			StartRadio((stream, count) => { while (stream.Read(new byte[64], 0, 64) > 0) { } });
+			Click(form, "toolRead");
+			Console.WriteLine("still: " + Field(form, "label_radioSerialNumber"));
+		}
+
+		[Fact]
+		public void AConfigReplyWithABadChecksumLeavesTheScreenAsItWas()
+		{
+			string output = Program.RunInProgramFolder(nameof(ReadSpoiltReply));
+
+			Assert.Contains("Failed reading DIO Radio Config.  Try Again.\n\r\n\rD", output);
+			Assert.Contains("kept: unit 1 key 6 network 515", output);
+		}
+
+		public static void ReadSpoiltReply(string[] args)
+		{
+			// One byte of the config reply's body turned, its checksum left as it was.
+			StartRadio((stream, count) => DioMode.Serve(new Tap(stream, reply => { if (reply[3] == 0x10) reply[20] ^= 0xFF; return reply; }), count));
+			frm_main form = Start();
+			Click(form, "toolRead");
+			Console.WriteLine("kept:" + Settings(form));
+		}
+
+		[Fact]
+		public void FirmwareBefore9100IsWrittenOnlyUpToRegister75()
+		{
+			string output = Program.RunInProgramFolder(nameof(WriteToOldFirmware));
+
+			Assert.Contains("read back: firmware 9000b2 unit 5 key 9 network 2345 rf True delay1 1500", output);
+		}
+
+		public static void WriteToOldFirmware(string[] args)
+		{
+			// The ping reply says firmware 9000 (0x2328), with its checksum made good again.
+			StartRadio((stream, count) => DioMode.Serve(new Tap(stream, reply =>
+			{
+				if (reply[3] == 0x01)
+				{
+					reply[8] = 0x23;
+					reply[9] = 0x28;
+					reply[reply.Length - 1] = 0;
+					for (int i = 1; i < reply.Length - 1; i++)
+						reply[reply.Length - 1] ^= reply[i];
+				}
+				return reply;
+			}), count));
+			frm_main form = Start();
+			Click(form, "toolRead");
+			Edit(form);
+			Click(form, "toolWrite");
+			Click(form, "toolReset");
+			Click(form, "toolRead");
+			Console.WriteLine("read back: firmware " + Field(form, "label_radioFirmware") + Settings(form));
+		}
+
+		/// <summary>Starts a radio on a loopback port, routes COM1 and COM2 to it and returns the port.</summary>
+		private static int StartRadio(Action<Stream, int> serve)
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			Thread thread = new Thread(() =>
+			{
+				while (true)
+					using (TcpClient client = listener.AcceptTcpClient())
+						try
+						{
+							serve(client.GetStream(), int.MaxValue);
+						}
+						catch (IOException)
+						{
+						}
+			});
+			thread.IsBackground = true;
+			thread.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			Environment.SetEnvironmentVariable("SERIALNET_PORTS", "1=127.0.0.1:" + port + ",2=127.0.0.1:" + port);
+			return port;
+		}
+
+		private static frm_main Start(params string[] args)
+		{
+			Form shell = new Form { IsMdiContainer = true };
+			shell.Show();
+			return new frm_main(shell, args);
+		}
+
+		/// <summary>
+		/// Clicks the tool and answers what opens meanwhile as Ui.AnswerDialogs does (OK), except
+		/// that a file dialog gets fileName typed in and its Save or Open button pressed.
+		/// </summary>
+		private static void Click(Form form, string key, string fileName = null)
+		{
+			HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (before.Contains(dialog) || !dialog.Modal || !dialog.Visible)
+						continue;
+					ComboBox name = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+					if (name != null)
+					{
+						name.Text = fileName;
+						dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+						continue;
+					}
+					Console.WriteLine("dialog: " + string.Join("\n", Ui.AllText(dialog)));
+					dialog.DialogResult = DialogResult.OK;
+					dialog.Close();
+				}
+			};
+			timer.Start();
+			try
+			{
+				Ui.ClickTool(form, key);
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+		}
+
+		private static string Field(Form form, string name)
+		{
+			return form.Controls.Find(name, true)[0].Text;
+		}
+
+		private static string Settings(Form form)
+		{
+			return " unit " + Field(form, "comboBox_unitID") + " key " + Field(form, "comboBox_freqKey") + " network " + Field(form, "textBox_networkID")
+				+ " rf " + ((CheckBox)form.Controls.Find("checkBox_rfPerformanceMode", true)[0]).Checked + " delay1 " + Field(form, "textBox_turnOffDelay1")
+				+ " failsafe1 " + Field(form, "comboBox_failsafeTimeout_1") + " " + Field(form, "comboBox_failsafeState_1");
+		}
+
+		private static void Edit(Form form)
+		{
+			form.Controls.Find("textBox_networkID", true)[0].Text = "2345";
+			form.Controls.Find("textBox_turnOffDelay1", true)[0].Text = "700";
+		}
+
+		/// <summary>Hands each reply the radio writes through change before it goes out.</summary>
+		private class Tap : Stream
+		{
+			private readonly Stream m_inner;
+			private readonly Func<byte[], byte[]> m_change;
+
+			public Tap(Stream inner, Func<byte[], byte[]> change)
+			{
+				m_inner = inner;
+				m_change = change;
+			}
+
+			public override bool CanRead { get { return true; } }
+			public override bool CanSeek { get { return false; } }
+			public override bool CanWrite { get { return true; } }
+			public override long Length { get { throw new NotSupportedException(); } }
+			public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
+			public override void Flush() { }
+			public override long Seek(long offset, SeekOrigin origin) { throw new NotSupportedException(); }
+			public override void SetLength(long value) { throw new NotSupportedException(); }
+
+			public override int Read(byte[] buffer, int offset, int count)
+			{
+				return m_inner.Read(buffer, offset, count);
+			}
+
+			public override void Write(byte[] buffer, int offset, int count)
+			{
+				byte[] reply = m_change(buffer.Skip(offset).Take(count).ToArray());
+				m_inner.Write(reply, 0, reply.Length);
+			}
+		}
+	}
+}
