@@ -80,6 +80,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public string Key { get; private set; }
 		public SharedProps SharedProps { get; internal set; } = new SharedProps();
+		/// <summary>The designer code sets the shared properties through this name.</summary>
+		public SharedProps SharedPropsInternal { get { return SharedProps; } }
 		public InstanceProps InstanceProps { get; } = new InstanceProps();
 	}
 
@@ -93,6 +95,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal bool[] m_checked = new bool[1];
 
 		public StateButtonTool(string key) : base(key) { }
+
+		/// <summary>The option set name is not used: each state button toggles on its own.</summary>
+		public StateButtonTool(string key, string optionSetKey) : base(key) { }
 
 		public bool Checked
 		{
@@ -126,6 +131,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public int DockedColumn { get; set; }
 		public int DockedRow { get; set; }
 		public bool IsMainMenuBar { get; set; }
+		public Point FloatingLocation { get; set; }
+		public Size FloatingSize { get; set; }
 		public ToolbarSettings Settings { get; } = new ToolbarSettings();
 		public ToolsCollection Tools { get; } = new ToolsCollection();
 	}
