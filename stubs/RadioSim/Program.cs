@@ -29,6 +29,7 @@ namespace RadioSim
 					{
 						switch (mode)
 						{
+							case "spectrum": case "spectrum24": SpectrumMode.Serve(client.GetStream(), count, mode == "spectrum" ? 112 : 241); break;
 							default:
 								Console.Error.WriteLine("unknown mode " + mode);
 								return 2;
