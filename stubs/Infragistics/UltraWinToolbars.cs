@@ -95,8 +95,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal bool[] m_checked = new bool[1];
 
 		public StateButtonTool(string key) : base(key) { }
-
-		/// <summary>The option set name is not used: each state button toggles on its own.</summary>
 		public StateButtonTool(string key, string optionSetKey) : base(key) { }
 
 		public bool Checked
