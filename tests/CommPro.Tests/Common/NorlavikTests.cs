@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Norlavik;
 using Xunit;
 
-namespace CommPro.Tests.Norlavik
+namespace CommPro.Tests.Common
 {
 	public class NorlavikTests
 	{
