@@ -337,9 +337,9 @@ namespace SpectrumAnalyzer
 				// Points past the channel bars are set to -1, which matches the Hole value this
 				// chart group is given in its PropBag, so the max line leaves them undrawn instead
 				// of dropping to zero.
-				m_seriesMax.PointData[m_RadioType.NumberChannels] = new PointF(m_RadioType.NumberChannels, -1);
 				m_seriesMax.PointData[m_RadioType.NumberChannels + 1] = new PointF(m_RadioType.NumberChannels + 1, -1);
 				m_seriesMax.PointData[m_RadioType.NumberChannels + 2] = new PointF(m_RadioType.NumberChannels + 2, -1);
+				m_seriesMax.PointData[m_RadioType.NumberChannels + 3] = new PointF(m_RadioType.NumberChannels + 3, -1);
 
 				// Slot NumberChannels + 2 is the overall average bar, drawn yellow by the point
 				// style set in InitializeChart; slots 0, N+1 and N+3 stay at zero as gaps.

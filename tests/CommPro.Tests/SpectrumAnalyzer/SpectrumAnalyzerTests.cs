@@ -148,8 +148,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			Ui.ClickTool(chart, "toolPause");
 			Ui.Pump(300);
 			float[] bars = Points(chart, 0).Skip(1).Take(112).ToArray();
-			// The last channel's slot of the max line holds the -1 that ends the line.
-			float[] max = Points(chart, 1).Skip(1).Take(111).ToArray();
+			float[] max = Points(chart, 1).Skip(1).Take(112).ToArray();
 			Console.WriteLine("status: " + Field<Label>(chart, "labStatus1").Text);
 			Console.WriteLine("band: " + Field<RadioType>(chart, "m_RadioType").Description);
 			Console.WriteLine("bars within 0-100 and not flat: " + (bars.All(v => v >= 0 && v <= 100) && bars.Distinct().Count() > 10));
