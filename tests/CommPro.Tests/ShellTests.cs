@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DorneRix;
 using Xunit;
@@ -42,6 +43,32 @@ namespace CommPro.Tests
 			frm_Main main = null;
 			foreach (string text in Ui.AnswerDialogs(() => main = new frm_Main(args)))
 				Console.WriteLine("dialog: " + text);
+			main.Close();
+		}
+	
+		[Fact]
+		public void PickingAnotherPluginAsksToCloseTheCurrentOne()
+		{
+			string output = Program.RunInProgramFolder(nameof(PickTwoPlugins));
+
+			Assert.Contains("children: Spectrum Analyzer\n", output);
+			Assert.Contains("Are you sure you wish to close Spectrum Analyzer?", output);
+			Assert.Contains("children: Local Diagnostics\n", output);
+		}
+
+		public static void PickTwoPlugins(string[] args)
+		{
+			frm_Main main = new frm_Main(new string[0]);
+			Ui.Pump(300);
+			Control listBar = main.Controls.Find("ultraListBar1", true)[0];
+			foreach (string name in new[] { "Spectrum Analyzer", "Local Diagnostics" })
+			{
+				Button item = listBar.Controls.OfType<Button>().First(b => b.Text == name);
+				foreach (string text in Ui.AnswerDialogs(() => item.PerformClick(), DialogResult.Yes))
+					Console.WriteLine("dialog: " + text);
+				Ui.Pump(300);
+				Console.WriteLine("children: " + string.Join(",", main.MdiChildren.Select(f => f.Text)));
+			}
 			main.Close();
 		}
 	}
