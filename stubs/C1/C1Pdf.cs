@@ -69,19 +69,54 @@ namespace C1.C1Pdf
 			StringAlignment horz = format.Alignment, vert = format.LineAlignment;
 			m_ops.Add(gfx =>
 			{
-				string[] lines = (text ?? "").Replace("\r", "").Split('\n');
+				List<string> lines = Wrap(gfx, text ?? "", xfont, rc.Width);
 				double lineHeight = xfont.GetHeight();
 				double top = rc.Y;
 				if (vert == StringAlignment.Center)
-					top += (rc.Height - lineHeight * lines.Length) / 2;
+					top += (rc.Height - lineHeight * lines.Count) / 2;
 				else if (vert == StringAlignment.Far)
-					top += rc.Height - lineHeight * lines.Length;
+					top += rc.Height - lineHeight * lines.Count;
 				XStringFormat line = new XStringFormat();
 				line.Alignment = horz == StringAlignment.Center ? XStringAlignment.Center : horz == StringAlignment.Far ? XStringAlignment.Far : XStringAlignment.Near;
 				line.LineAlignment = XLineAlignment.Near;
-				for (int i = 0; i < lines.Length; i++)
-					gfx.DrawString(lines[i], xfont, xbrush, new XRect(rc.X, top + i * lineHeight, rc.Width, lineHeight), line);
+				// Tabs move the text on to the next stop, every four spaces' width.
+				double tab = gfx.MeasureString("    ", xfont).Width;
+				for (int i = 0; i < lines.Count; i++)
+				{
+					string[] parts = lines[i].Split('\t');
+					double x = 0;
+					for (int j = 0; j < parts.Length; j++)
+					{
+						if (j > 0)
+							x = (Math.Floor(x / tab) + 1) * tab;
+						XRect where = new XRect(rc.X + x, top + i * lineHeight, rc.Width - x, lineHeight);
+						gfx.DrawString(parts[j], xfont, xbrush, where, parts.Length > 1 ? XStringFormats.TopLeft : line);
+						x += gfx.MeasureString(parts[j], xfont).Width;
+					}
+				}
 			});
+		}
+
+		// Breaks each line of the text at spaces so that it fits the width.
+		private static List<string> Wrap(XGraphics gfx, string text, XFont font, double width)
+		{
+			List<string> lines = new List<string>();
+			foreach (string paragraph in text.Replace("\r", "").Split('\n'))
+			{
+				string current = "";
+				foreach (string word in paragraph.Split(' '))
+				{
+					string candidate = current.Length == 0 ? word : current + " " + word;
+					if (current.Length > 0 && gfx.MeasureString(candidate, font).Width > width)
+					{
+						lines.Add(current);
+						candidate = word;
+					}
+					current = candidate;
+				}
+				lines.Add(current);
+			}
+			return lines;
 		}
 
 		public void DrawLine(Pen pen, float x1, float y1, float x2, float y2)
