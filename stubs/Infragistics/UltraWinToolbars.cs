@@ -80,6 +80,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public string Key { get; private set; }
 		public SharedProps SharedProps { get; internal set; } = new SharedProps();
+		/// <summary>The designer code sets the shared properties through this name.</summary>
+		public SharedProps SharedPropsInternal { get { return SharedProps; } }
 		public InstanceProps InstanceProps { get; } = new InstanceProps();
 	}
 
@@ -127,6 +129,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public int DockedColumn { get; set; }
 		public int DockedRow { get; set; }
 		public bool IsMainMenuBar { get; set; }
+		public Point FloatingLocation { get; set; }
+		public Size FloatingSize { get; set; }
 		public ToolbarSettings Settings { get; } = new ToolbarSettings();
 		public ToolsCollection Tools { get; } = new ToolsCollection();
 	}

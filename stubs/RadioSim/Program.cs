@@ -30,6 +30,8 @@ namespace RadioSim
 						switch (mode)
 						{
 							case "diag": DiagMode.Serve(client.GetStream(), count); break;
+							case "dio": DioMode.Serve(client.GetStream(), count); break;
+							case "spectrum": case "spectrum24": SpectrumMode.Serve(client.GetStream(), count, mode == "spectrum" ? 112 : 241); break;
 							case "local": LocalMode.Serve(client.GetStream(), count); break;
 							default:
 								Console.Error.WriteLine("unknown mode " + mode);
