@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -42,6 +45,38 @@ namespace CommPro.Tests
 			return seen;
 		}
 
+		/// <summary>Runs action; each modal dialog that opens meanwhile is handed once to answer.</summary>
+		public static void WithDialogs(Action action, Action<Form> answer)
+		{
+			HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					if (form.Modal && seen.Add(form))
+						answer(form);
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+		}
+
+		/// <summary>In Mono's file dialog types name(the name shown) into the file name box and presses Save or Open; false for another form.</summary>
+		public static bool TypeFileName(Form dialog, Func<string, string> name)
+		{
+			ComboBox box = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+			if (box == null)
+				return false;
+			box.Text = name(box.Text);
+			dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+			return true;
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
 		/// <summary>Clicks the menu or toolbar item that the toolbars manager built for the tool key.</summary>
 		public static void ClickTool(Control form, string key)
 		{
@@ -74,6 +109,13 @@ namespace CommPro.Tests
 			}
 		}
 
+		public static void PumpUntil(Func<bool> done, int seconds = 20)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!done() && DateTime.Now < end)
+				Pump(20);
+		}
+
 		private static ToolStripItem Find(ToolStripItemCollection items, string key)
 		{
 			foreach (ToolStripItem item in items)
@@ -99,6 +141,39 @@ namespace CommPro.Tests
 			foreach (Control child in control.Controls)
 				foreach (string text in AllText(child))
 					yield return text;
+		}
+	}
+
+	/// <summary>A radio stand-in mode's serve(stream, count) on a free loopback port, one client after another.</summary>
+	public sealed class RadioOnLoopback : IDisposable
+	{
+		private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
+
+		public RadioOnLoopback(Action<Stream, int> serve, int count)
+		{
+			m_listener.Start();
+			System.Threading.Thread thread = new System.Threading.Thread(() =>
+			{
+				try
+				{
+					while (true)
+						using (TcpClient client = m_listener.AcceptTcpClient())
+							try { serve(client.GetStream(), count); } catch (Exception) { }
+				}
+				catch (Exception) { }
+			});
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		public int Port
+		{
+			get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; }
+		}
+
+		public void Dispose()
+		{
+			m_listener.Stop();
 		}
 	}
 }

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using QuaviMex;
 using RadioSim;
@@ -239,23 +236,7 @@ namespace CommPro.Tests.Configurator
 		/// <summary>Starts a radio on a loopback port, routes COM1 and COM2 to it and returns the port.</summary>
 		private static int StartRadio(Action<Stream, int> serve)
 		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			Thread thread = new Thread(() =>
-			{
-				while (true)
-					using (TcpClient client = listener.AcceptTcpClient())
-						try
-						{
-							serve(client.GetStream(), int.MaxValue);
-						}
-						catch (IOException)
-						{
-						}
-			});
-			thread.IsBackground = true;
-			thread.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			int port = new RadioOnLoopback(serve, int.MaxValue).Port;
 			Environment.SetEnvironmentVariable("SERIALNET_PORTS", "1=127.0.0.1:" + port + ",2=127.0.0.1:" + port);
 			return port;
 		}
@@ -281,13 +262,8 @@ namespace CommPro.Tests.Configurator
 				{
 					if (before.Contains(dialog) || !dialog.Modal || !dialog.Visible)
 						continue;
-					ComboBox name = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-					if (name != null)
-					{
-						name.Text = fileName;
-						dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+					if (Ui.TypeFileName(dialog, name => fileName))
 						continue;
-					}
 					Console.WriteLine("dialog: " + string.Join("\n", Ui.AllText(dialog)));
 					dialog.DialogResult = DialogResult.OK;
 					dialog.Close();

@@ -1,78 +1,14 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using Diagnostics;
 using Infragistics.Win.UltraWinEditors;
+using static CommPro.Tests.Ui;
 
 namespace CommPro.Tests.Diagnostics
 {
-	/// <summary>The radio stand-in in mode "diag" on a free loopback port, one client after another.</summary>
-	public sealed class DiagRadioSim : IDisposable
-	{
-		private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
-
-		public DiagRadioSim(int seconds = int.MaxValue)
-		{
-			m_listener.Start();
-			Thread thread = new Thread(() =>
-			{
-				try
-				{
-					while (true)
-						using (TcpClient client = m_listener.AcceptTcpClient())
-							try { RadioSim.DiagMode.Serve(client.GetStream(), seconds); } catch (Exception) { }
-				}
-				catch (Exception) { }
-			});
-			thread.IsBackground = true;
-			thread.Start();
-		}
-
-		public int Port
-		{
-			get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; }
-		}
-
-		public void Dispose()
-		{
-			m_listener.Stop();
-		}
-	}
-
 	public static class DiagUi
 	{
-		/// <summary>Runs action; each modal dialog that opens meanwhile is handed once to answer.</summary>
-		public static void WithDialogs(Action action, Action<Form> answer)
-		{
-			HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-			timer.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-					if (form.Modal && seen.Add(form))
-						answer(form);
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-		}
-
-		public static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
-		public static void PumpUntil(Func<bool> done, int seconds = 20)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!done() && DateTime.Now < end)
-				Ui.Pump(20);
-		}
-
 		/// <summary>Picks TCP/IP in frmConnect, enters the address and port and presses Next.</summary>
 		public static void ConnectTcp(Form dialog, string address, int port)
 		{

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinEditors;
 using QuariTix;
 using Xunit;
 using static CommPro.Tests.Diagnostics.DiagUi;
+using static CommPro.Tests.Ui;
 
 namespace CommPro.Tests.Diagnostics
 {
@@ -53,7 +54,7 @@ namespace CommPro.Tests.Diagnostics
 
 		public static void TcpSession(string[] args)
 		{
-			using (DiagRadioSim sim = new DiagRadioSim())
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
 				bool refused = false;
 				frm_Diag form = Open(dialog =>
@@ -93,7 +94,7 @@ namespace CommPro.Tests.Diagnostics
 
 		public static void SerialSession(string[] args)
 		{
-			using (DiagRadioSim sim = new DiagRadioSim(4))
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, 4))
 			{
 				Environment.SetEnvironmentVariable("SERIALNET_PORTS", "9=127.0.0.1:" + sim.Port);
 				frm_Diag form = Open(dialog =>
@@ -130,7 +131,7 @@ namespace CommPro.Tests.Diagnostics
 
 		public static void LogUntilAnAlert(string[] args)
 		{
-			using (DiagRadioSim sim = new DiagRadioSim())
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
 				DiagNetwork network = Network(sim.Port);
 				network.Options.LogDiag = network.Options.LogAlerts = true;
@@ -155,7 +156,7 @@ namespace CommPro.Tests.Diagnostics
 
 		public static void ChangeRetryOdds(string[] args)
 		{
-			using (DiagRadioSim sim = new DiagRadioSim())
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
 				frm_Diag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", sim.Port));
 				PumpUntil(() => Row(form, "245-1101") != null);
@@ -200,7 +201,7 @@ namespace CommPro.Tests.Diagnostics
 
 		public static void SaveNetwork(string[] args)
 		{
-			using (DiagRadioSim sim = new DiagRadioSim())
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
 				DiagNetwork network = Network(sim.Port);
 				network.Connect(false);
@@ -243,7 +244,7 @@ namespace CommPro.Tests.Diagnostics
 
 		public static void GraphTheWeakSlave(string[] args)
 		{
-			using (DiagRadioSim sim = new DiagRadioSim())
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
 				frm_Diag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", sim.Port));
 				PumpUntil(() => Row(form, "245-1102") != null);
@@ -364,7 +365,7 @@ namespace CommPro.Tests.Diagnostics
 
 		public static void ChangeASilentRadio(string[] args)
 		{
-			using (DiagRadioSim sim = new DiagRadioSim())
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
 				DiagNetwork network = Network(sim.Port);
 				network.Connect(false);

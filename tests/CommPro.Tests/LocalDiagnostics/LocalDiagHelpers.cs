@@ -1,71 +1,14 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using LocalDiagnostics;
+using static CommPro.Tests.Ui;
 
 namespace CommPro.Tests.LocalDiagnostics
 {
-	/// <summary>The radio stand-in in mode "local" on a free loopback port, one client after another.</summary>
-	public sealed class Radio : IDisposable
-	{
-		private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
-
-		public Radio(int count)
-		{
-			m_listener.Start();
-			Thread thread = new Thread(() =>
-			{
-				try
-				{
-					while (true)
-						using (TcpClient client = m_listener.AcceptTcpClient())
-							try { RadioSim.LocalMode.Serve(client.GetStream(), count); } catch (System.IO.IOException) { }
-				}
-				catch (Exception) { }
-			});
-			thread.IsBackground = true;
-			thread.Start();
-		}
-
-		public int Port
-		{
-			get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; }
-		}
-
-		public void Dispose()
-		{
-			m_listener.Stop();
-		}
-	}
-
 	public static class LocalDiagUi
 	{
-		/// <summary>Runs action; each modal dialog that opens meanwhile is handed once to answer.</summary>
-		public static void WithDialogs(Action action, Action<Form> answer)
-		{
-			HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-			timer.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-					if (form.Modal && seen.Add(form))
-						answer(form);
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-		}
-
-		public static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
 		/// <summary>Picks TCP/IP in frmConnect, enters the address and port and presses Next.</summary>
 		public static void ConnectTcp(Form dialog, string address, int port)
 		{
@@ -88,13 +31,6 @@ namespace CommPro.Tests.LocalDiagnostics
 		public static string Text(Control form, string name)
 		{
 			return Find<Control>(form, name).Text;
-		}
-
-		public static void PumpUntil(Func<bool> done)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!done() && DateTime.Now < end)
-				Ui.Pump(20);
 		}
 
 		public static int Packets(Control form)

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinListBar;
 using LocalDiagnostics;
 using Xunit;
 using static CommPro.Tests.LocalDiagnostics.LocalDiagUi;
+using static CommPro.Tests.Ui;
 
 namespace CommPro.Tests.LocalDiagnostics
 {
@@ -46,7 +47,7 @@ namespace CommPro.Tests.LocalDiagnostics
 		{
 			frm_Main main = new frm_Main(new string[0]);
 			Ui.Pump(300);
-			UltraListBar bar = (UltraListBar)main.Controls.Find("ultraListBar1", true)[0];
+			UltraListBar bar = Find<UltraListBar>(main, "ultraListBar1");
 			foreach (Item item in bar.Groups["Norlavik"].Items)
 				Console.WriteLine("item: " + item.Text + " icon: " + (item.Appearance.Image is Image));
 			Button button = bar.Controls.OfType<Button>().First(b => b.Text == "Local Diagnostics");
@@ -63,7 +64,7 @@ namespace CommPro.Tests.LocalDiagnostics
 		[Fact]
 		public void TcpConnectRefusesAnEmptyAddressThenFillsTheChartAndAverages()
 		{
-			using (Radio radio = new Radio(int.MaxValue))
+			using (RadioOnLoopback radio = new RadioOnLoopback(RadioSim.LocalMode.Serve, int.MaxValue))
 			{
 				bool refused = false;
 				frm_LocalDiag form = Open(dialog =>
@@ -91,7 +92,7 @@ namespace CommPro.Tests.LocalDiagnostics
 		[Fact]
 		public void SerialConnectFillsTheAveragesUntilTheRadioIsLost()
 		{
-			using (Radio radio = new Radio(400))
+			using (RadioOnLoopback radio = new RadioOnLoopback(RadioSim.LocalMode.Serve, 400))
 			{
 				Environment.SetEnvironmentVariable("SERIALNET_PORTS", "7=127.0.0.1:" + radio.Port);
 				frm_LocalDiag form = Open(dialog => Find<Button>(dialog, "cmdNext").PerformClick());
@@ -113,7 +114,7 @@ namespace CommPro.Tests.LocalDiagnostics
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "localdiag-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
-			using (Radio radio = new Radio(int.MaxValue))
+			using (RadioOnLoopback radio = new RadioOnLoopback(RadioSim.LocalMode.Serve, int.MaxValue))
 			{
 				frm_LocalDiag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", radio.Port));
 				PumpUntil(() => Packets(form) >= 240);
@@ -126,14 +127,8 @@ namespace CommPro.Tests.LocalDiagnostics
 				// Mono's save dialog: the file name box holds the report's name; then Save. Other dialogs: closed.
 				WithDialogs(() => Ui.ClickTool(form, "toolDocument"), dialog =>
 				{
-					ComboBox name = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text.EndsWith(".pdf"));
-					if (name == null)
+					if (!TypeFileName(dialog, name => Path.Combine(folder, name)))
 						dialog.Close();
-					else
-					{
-						name.Text = Path.Combine(folder, name.Text);
-						dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-					}
 				});
 				Close(form);
 			}
@@ -148,7 +143,7 @@ namespace CommPro.Tests.LocalDiagnostics
 		[Fact]
 		public void DisconnectReturnsTheFormToNotConnected()
 		{
-			using (Radio radio = new Radio(int.MaxValue))
+			using (RadioOnLoopback radio = new RadioOnLoopback(RadioSim.LocalMode.Serve, int.MaxValue))
 			{
 				frm_LocalDiag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", radio.Port));
 				PumpUntil(() => Packets(form) > 0);
@@ -169,7 +164,7 @@ namespace CommPro.Tests.LocalDiagnostics
 		[Fact]
 		public void ParserDeliversTheRadiosFramesThenReportsTheLostLink()
 		{
-			using (Radio radio = new Radio(150))
+			using (RadioOnLoopback radio = new RadioOnLoopback(RadioSim.LocalMode.Serve, 150))
 			{
 				Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 				socket.Connect(IPAddress.Loopback, radio.Port);

@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -85,44 +83,13 @@ namespace CommPro.Tests.SpectrumAnalyzer
 
 		#region Jobs from the shell, with the radio stand-in on COM1
 
-		/// <summary>Serves the spectrum radio for the given number of frames on a loopback port that COM1 leads to; it then stays silent until the client goes.</summary>
-		private static TcpListener Radio(int frames)
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			Thread thread = new Thread(() =>
-			{
-				while (true)
-				{
-					using (TcpClient client = listener.AcceptTcpClient())
-					{
-						try
-						{
-							RadioSim.SpectrumMode.Serve(client.GetStream(), frames);
-							client.GetStream().Read(new byte[1], 0, 1);
-						}
-						catch (IOException)
-						{
-						}
-					}
-				}
-			});
-			thread.IsBackground = true;
-			thread.Start();
-			Environment.SetEnvironmentVariable("SERIALNET_PORTS", "1=127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
-			return listener;
-		}
-
+		/// <summary>Runs the scenario with the spectrum radio serving the given number of frames on a loopback port that COM1 leads to; it then stays silent until the client goes.</summary>
 		private static string Run(string scenario, int frames, params string[] args)
 		{
-			TcpListener listener = Radio(frames);
-			try
+			using (RadioOnLoopback radio = new RadioOnLoopback((stream, count) => { RadioSim.SpectrumMode.Serve(stream, count); stream.Read(new byte[1], 0, 1); }, frames))
 			{
+				Environment.SetEnvironmentVariable("SERIALNET_PORTS", "1=127.0.0.1:" + radio.Port);
 				return Program.RunInProgramFolder(scenario, args);
-			}
-			finally
-			{
-				listener.Stop();
 			}
 		}
 
@@ -302,10 +269,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 							connect.PerformClick();
 					}
 					else if (form.Text == "Select Filename and Path")
-					{
-						All(form).OfType<ComboBox>().First(c => c.Text == "SpectrumAnalysis.pdf").Text = s_report;
-						All(form).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-					}
+						Ui.TypeFileName(form, name => name == "SpectrumAnalysis.pdf" ? s_report : name);
 					else if (form is frm_Options)
 					{
 						All(form).OfType<TextBox>().First(t => t.Name == "txt_NoiseTolerance").Text = s_tolerance;
