@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 
 namespace RadioSim
@@ -35,10 +34,7 @@ namespace RadioSim
 		{
 			Radio[] radios = { Make(2451000, "MASTER", 0, 20), Make(2451101, "PUMP STATION", 85, 22), Make(2451102, "FAR WELL", 44, 20) };
 			// A lost radio leaves no orderly close behind: closing resets the link.
-			PropertyInfo property = typeof(NetworkStream).GetProperty("Socket", BindingFlags.Instance | BindingFlags.NonPublic);
-			Socket socket = stream is NetworkStream ? (Socket)property.GetValue(stream) : null;
-			if (socket != null)
-				socket.LingerState = new LingerOption(true, 0);
+			Socket socket = Program.ResettingSocket(stream);
 			object sync = new object();
 			bool gone = false;
 			Thread reader = new Thread(() =>

@@ -6,7 +6,6 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 
 namespace RadioSim
@@ -40,14 +39,9 @@ namespace RadioSim
 				Thread.Sleep(5);
 			}
 			// A lost radio leaves no orderly close behind: reset the connection.
-			// Closing the stream would shut the socket down in order first, so close the socket.
-			PropertyInfo property = typeof(NetworkStream).GetProperty("Socket", BindingFlags.Instance | BindingFlags.NonPublic);
-			Socket socket = stream is NetworkStream ? (Socket)property.GetValue(stream) : null;
+			Socket socket = Program.ResettingSocket(stream);
 			if (socket != null)
-			{
-				socket.LingerState = new LingerOption(true, 0);
 				socket.Close();
-			}
 			stream.Close();
 		}
 	}

@@ -1,6 +1,8 @@
 // The radio stand-in (a device that is not rebuilt here): RadioSim <mode> <port> [count] listens
 // on 127.0.0.1:<port> and answers one plug-in's protocol from its own state, one client at a time.
 using System;
+using System.IO;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 
@@ -44,6 +46,19 @@ namespace RadioSim
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// The socket under the stream, set so that closing it resets the link as a lost radio does
+		/// (closing the stream would shut it down in order first); null for any other stream.
+		/// </summary>
+		public static Socket ResettingSocket(Stream stream)
+		{
+			PropertyInfo property = typeof(NetworkStream).GetProperty("Socket", BindingFlags.Instance | BindingFlags.NonPublic);
+			Socket socket = stream is NetworkStream ? (Socket)property.GetValue(stream) : null;
+			if (socket != null)
+				socket.LingerState = new LingerOption(true, 0);
+			return socket;
 		}
 	}
 }
