@@ -216,17 +216,16 @@ namespace Infragistics.Win.UltraWinToolbars
 				host.Controls.Add(strip);
 			}
 			if (host is UltraToolbarsDockArea)
+			{
 				host.Height = 0;
-			if (host is UltraToolbarsDockArea)
 				foreach (ToolStrip strip in m_strips)
 					host.Height += strip.PreferredSize.Height;
+			}
 		}
 
 		private void Share(ToolBase root)
 		{
-			PopupMenuTool popup = root as PopupMenuTool;
-			IEnumerable<ToolsCollection> lists = AllToolLists();
-			foreach (ToolsCollection list in lists)
+			foreach (ToolsCollection list in AllToolLists())
 				foreach (ToolBase instance in list)
 					if (instance != root && instance.Key == root.Key)
 					{
