@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,8 +24,16 @@ namespace CommPro.Tests
 				.Select(t => t.GetMethod(args[0], BindingFlags.Public | BindingFlags.Static))
 				.First(m => m != null);
 			scenario.Invoke(null, new object[] { args.Skip(1).ToArray() });
+			// The scenario has returned: end now, whatever threads or finalizers are left (Mono's
+			// Environment.Exit still waits for a finalizer that blocks).
+			Console.Out.Flush();
+			Console.Error.Flush();
+			_exit(0);
 			return 0;
 		}
+
+		[DllImport("libc")]
+		private static extern void _exit(int status);
 
 		/// <summary>Runs the named public static scenario(string[]) in the program folder; returns what it printed.</summary>
 		public static string RunInProgramFolder(string scenario, params string[] args)
@@ -39,11 +48,13 @@ namespace CommPro.Tests
 			using (Process process = Process.Start(start))
 			{
 				var error = process.StandardError.ReadToEndAsync();
-				string output = process.StandardOutput.ReadToEnd();
-				if (!process.WaitForExit(120000))
+				var output = process.StandardOutput.ReadToEndAsync();
+				bool exited = process.WaitForExit(120000);
+				if (!exited)
 					process.Kill();
-				Assert.True(process.ExitCode == 0, scenario + " failed:\n" + output + error.Result);
-				return output;
+				process.WaitForExit();
+				Assert.True(exited && process.ExitCode == 0, scenario + (exited ? " failed:\n" : " timed out:\n") + output.Result + error.Result);
+				return output.Result;
 			}
 		}
 	}
