@@ -22,10 +22,11 @@ namespace RadioSim
 			public Dictionary<int, int> Eeprom = new Dictionary<int, int>();
 		}
 
-		// Address/value pairs every radio starts with; unlisted addresses read as erased (0xFF).
+		// Address/value pairs every radio starts with, each register that frm_ChangeEeprom offers
+		// holding a value from its list; unlisted addresses read as erased (0xFF).
 		private static readonly int[] Defaults = { 0xD81, 24, 0xD94, 0, 0xD95, 0, 0x409, 0xFF, 0xD82, 32, 0xD86, 5,
 			0xD8B, 100, 0x40E, 100, 0xD8F, 3, 0xD90, 9, 0xD91, 9, 0xF3A, 0xFF, 0xF41, 0xFF, 0xF2E, 0x7F, 0xF3E, 0,
-			0x40C, 0xFF, 0x40D, 0xFF, 0x41A, 0, 0x40A, 3, 0x11FC, 10 };
+			0x40C, 0xFF, 0x40D, 0xFF, 0x41A, 0, 0x40A, 3, 0xD93, 0, 0x11FC, 10 };
 
 		private static readonly Random random = new Random();
 

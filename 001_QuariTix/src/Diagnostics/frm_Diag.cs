@@ -293,7 +293,11 @@ namespace Diagnostics
 			{
 				case "toolConnect":
 					if (!_network.IsConnected)
+					{
 						new frmConnect(_network).ShowDialog(this);
+						if (_network.IsConnected)
+							_network.Options.SaveToFile();
+					}
 					else
 						_network.Disconnect();
 					showConnected();
@@ -330,7 +334,11 @@ namespace Diagnostics
 					if (selectedRadio() != null)
 					{
 						frm_ChangeEeprom change = new frm_ChangeEeprom();
-						change.initializeChange(((ChangeItem)cboParameter.SelectedItem).IntValue, selectedRadio().ID, _network.ResultsMap, _network.Poller, _network.Parser);
+						if (change.initializeChange(((ChangeItem)cboParameter.SelectedItem).IntValue, selectedRadio().ID, _network.ResultsMap, _network.Poller, _network.Parser) != 1)
+						{
+							MsgBox.Show(this, "The " + cboParameter.SelectedItem + " of this radio can't be changed yet.", "Norlavik CommPro");
+							break;
+						}
 						change.ShowDialog(this);
 						// The dialog ends itself with Dispose, which under Mono leaves this form and the shell disabled.
 						Enabled = TopLevelControl.Enabled = true;
@@ -476,6 +484,7 @@ namespace Diagnostics
 				_network.Disconnect();
 			if (_network.IsDirty && MsgBox.Show(this, "Save the changes to the network?", "Norlavik CommPro", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				ultraToolbarsManager1_ToolClick(this, new ToolClickEventArgs(ultraToolbarsManager1.Tools["toolSave"]));
+			_network.Options.SaveToFile();
 		}
 	}
 }

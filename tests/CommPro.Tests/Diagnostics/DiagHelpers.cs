@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Diagnostics;
@@ -44,9 +45,10 @@ namespace CommPro.Tests.Diagnostics
 			Ui.Pump(300);
 		}
 
-		/// <summary>Opens frm_Diag in an MDI parent and connects it through frmConnect, answered by answer.</summary>
+		/// <summary>Opens frm_Diag in an MDI parent, on the default settings, and connects it through frmConnect, answered by answer.</summary>
 		public static frm_Diag Open(Action<Form> answer)
 		{
+			File.Delete(Path.Combine(Application.StartupPath, "DiagNetworkSettings.xml"));
 			Form mdi = new Form { IsMdiContainer = true };
 			mdi.Show();
 			frm_Diag form = new frm_Diag(mdi, null);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
 using Diagnostics;
@@ -175,6 +176,67 @@ namespace CommPro.Tests.Diagnostics
 				});
 				Console.WriteLine("retry odds: " + ((QuariTix.Radio)Radios(form).SelectedItems[0].Tag).RetryOdds);
 				Console.WriteLine("enabled: " + (form.Enabled && form.MdiParent.Enabled));
+				Close(form);
+			}
+		}
+
+		// J9: a change that frm_ChangeEeprom cannot fill (Network ID Low erased to 0xFF is not in its
+		// list) ends in a message, and no change dialog opens.
+		[Fact]
+		public void AChangeThatCannotBeFilledEndsInAMessageWithoutTheDialog()
+		{
+			string output = Program.RunInProgramFolder(nameof(ChangeAnErasedNetworkId));
+
+			Assert.Equal("dialog: Norlavik CommPro\nThe Network ID (Low) of this radio can't be changed yet.\nOK\n", output);
+		}
+
+		public static void ChangeAnErasedNetworkId(string[] args)
+		{
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
+			{
+				frm_Diag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", sim.Port));
+				PumpUntil(() => Row(form, "245-1101") != null);
+				ListViewItem item = Radios(form).Items.Cast<ListViewItem>().First(i => i.Text == "245-1101");
+				item.Selected = true;
+				((QuariTix.Radio)item.Tag).Update(new F2Packet(Packet(0xF2, 0x25, 0x66, 0x9D, 0x0F, 0x2E, 0xFF)));
+				ComboBox parameter = Find<ComboBox>(form, "cboParameter");
+				parameter.SelectedItem = parameter.Items.Cast<ChangeItem>().First(i => i.IntValue == frm_ChangeEeprom.NETWORK_ID_LOW);
+				foreach (string text in AnswerDialogs(() => Ui.ClickTool(form, "toolChangeEeprom")))
+					Console.WriteLine("dialog: " + text);
+				Close(form);
+			}
+		}
+
+		// J5, J11: the connection and the plot switches are kept in DiagNetworkSettings.xml after a
+		// connect and a close, and the next connect dialog offers them.
+		[Fact]
+		public void ConnectionAndPlotSwitchesAreKeptInTheSettings()
+		{
+			string output = Program.RunInProgramFolder(nameof(ConnectToggleNoiseAndClose));
+
+			Assert.Matches(@"kept: IP \d+ noise False\n", output);
+			Assert.Matches(@"offered: True 127\.0\.0\.1 (\d+)\n", output);
+			Assert.Equal(Regex.Match(output, @"kept: IP (\d+)").Groups[1].Value, Regex.Match(output, @"offered: True 127\.0\.0\.1 (\d+)").Groups[1].Value);
+		}
+
+		public static void ConnectToggleNoiseAndClose(string[] args)
+		{
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
+			{
+				frm_Diag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", sim.Port));
+				Ui.ClickTool(form, "toolPlotNoise");
+				Close(form);
+				DiagNetworkOptions options = new DiagNetworkOptions();
+				Console.WriteLine("kept: " + options.ConnectionManager.Mode + " " + options.ConnectionManager.IPPort + " noise " + options.PlotNoise);
+				Form mdi = new Form { IsMdiContainer = true };
+				mdi.Show();
+				form = new frm_Diag(mdi, null);
+				WithDialogs(() => Ui.ClickTool(form, "toolConnect"), dialog =>
+				{
+					Console.WriteLine("offered: " + (Find<UltraOptionSet>(dialog, "optConnectionMethod").CheckedIndex == (int)ConnectionMode.IP)
+						+ " " + Find<TextBox>(dialog, "txtIPAddress").Text + " " + Find<TextBox>(dialog, "txtIPPort").Text);
+					dialog.Close();
+				});
 				Close(form);
 			}
 		}
