@@ -10,15 +10,18 @@ namespace SpectrumAnalyzer
 		/// </summary>
 		private void CalcAverages()
 		{
-			for (int i = 0; i < m_Averages.Length; i++)
-			{
-				m_Averages[i] = 0;
-			}
-			foreach (SpectrumData temp in m_Data)
+			lock (m_Data)
 			{
 				for (int i = 0; i < m_Averages.Length; i++)
 				{
-					m_Averages[i] += temp.Averages[i] / m_Data.Count;
+					m_Averages[i] = 0;
+				}
+				foreach (SpectrumData temp in m_Data)
+				{
+					for (int i = 0; i < m_Averages.Length; i++)
+					{
+						m_Averages[i] += temp.Averages[i] / m_Data.Count;
+					}
 				}
 			}
 		}

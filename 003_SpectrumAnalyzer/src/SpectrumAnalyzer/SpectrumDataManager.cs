@@ -19,13 +19,17 @@ namespace SpectrumAnalyzer
 
 		/// <summary>
 		/// Old entries are dropped before peaks are recomputed, so MaxValues covers only the time
-		/// window.
+		/// window. Frames arrive on the port's thread while the averages are read on the UI
+		/// thread, so both hold the queue's lock.
 		/// </summary>
 		public void AddData(SpectrumData newData)
 		{
-			m_Data.Enqueue(newData);
-			CleanQueue();
-			CalcMaxValues();
+			lock (m_Data)
+			{
+				m_Data.Enqueue(newData);
+				CleanQueue();
+				CalcMaxValues();
+			}
 		}
 
 		/// <summary>

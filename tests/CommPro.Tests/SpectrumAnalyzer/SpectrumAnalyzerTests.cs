@@ -81,6 +81,29 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			Assert.Equal(30, manager.MaxValues[5]);
 		}
 
+		// Frames arrive on the port's thread while the averages timer reads the same queue on the UI thread.
+		[Fact]
+		public void AveragesAreReadWhileFramesArriveOnAnotherThread()
+		{
+			RadioType radio = new RadioType();
+			SpectrumDataManager manager = new SpectrumDataManager(0.05, radio.NumberChannels);
+			bool done = false;
+			Thread port = new Thread(() => { while (!Volatile.Read(ref done)) manager.AddData(new SpectrumData(radio, Frame(113, 30))); });
+			port.Start();
+			try
+			{
+				while (manager.Count == 0)
+					Thread.Sleep(1);
+				for (int i = 0; i < 300; i++)
+					Assert.Equal(30f, manager.Averages[1], 1);
+			}
+			finally
+			{
+				Volatile.Write(ref done, true);
+				port.Join();
+			}
+		}
+
 		#region Jobs from the shell, with the radio stand-in on COM1
 
 		/// <summary>Runs the scenario with the spectrum radio serving the given number of frames on a loopback port that COM1 leads to; it then stays silent until the client goes.</summary>
