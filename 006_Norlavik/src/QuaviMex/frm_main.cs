@@ -235,7 +235,8 @@ namespace QuaviMex
                     save();
                     break;
                 case "toolDocument":
-                    dio1.GenerateDocumentation();
+                    if (ValidateChildren())
+                        dio1.GenerateDocumentation();
                     break;
                 case "toolReset":
                     dio1.ResetToDefaults();
@@ -247,11 +248,14 @@ namespace QuaviMex
         }
 
         /// <summary>
-        /// Opens the port kept in the options for the DIO control's read or write, which report
-        /// their own failures; a port that cannot be opened or a link that breaks ends in a message.
+        /// Once the fields pass their own checks, opens the port kept in the options for the DIO
+        /// control's read or write, which report their own failures; a port that cannot be opened
+        /// or a link that breaks ends in a message.
         /// </summary>
         private void talkToRadio(bool write)
         {
+            if (!ValidateChildren())
+                return;
             SerialNET.License lic = new SerialNET.License();
             lic.LicenseKey = "YOUR-SERIALNET-LICENSE-KEY";
             SerialNET.Port port = new SerialNET.Port();
@@ -267,7 +271,7 @@ namespace QuaviMex
             }
             catch (Exception ex)
             {
-                MsgBox.Show(this, "No radio could be reached on COM" + port.ComPort + ".\n\n" + ex.Message, "Configurator", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MsgBox.Show(this, "No radio could be reached on COM" + port.ComPort + ".\n\n" + ex.Message, "Norlavik CommPro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -277,7 +281,7 @@ namespace QuaviMex
 
         /// <summary>
         /// Loads a user configuration; the DIO control validates it and tells the user when it does
-        /// not fit.
+        /// not fit, and then the blank, default configuration of a new DIO control is shown.
         /// </summary>
         private void openFile(string fileName)
         {
@@ -287,32 +291,43 @@ namespace QuaviMex
                 doc.Load(fileName);
                 if (dio1.ApplyUserConfig(doc) == 0)
                     Text = "Configurator - " + Path.GetFileName(fileName);
+                else
+                {
+                    using (SolriLio.DIO blank = new SolriLio.DIO())
+                        dio1.ApplyUserConfig(blank.GetUserConfig());
+                    Text = "Configurator";
+                }
             }
             catch (Exception ex)
             {
-                MsgBox.Show(this, "The configuration file " + fileName + " could not be opened.\n\n" + ex.Message, "Configurator", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MsgBox.Show(this, "The configuration file " + fileName + " could not be opened.\n\n" + ex.Message, "Norlavik CommPro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
         /// <summary>
-        /// Asks for a file name and saves the on-screen configuration there.
+        /// Once the fields pass their own checks, asks for a file name and saves the on-screen
+        /// configuration there; false when nothing was saved.
         /// </summary>
-        private void save()
+        private bool save()
         {
+            if (!ValidateChildren())
+                return false;
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.Filter = "Radio Configuration (*.irc)|*.irc";
             dlg.DefaultExt = "irc";
             if (DlgBox.ShowDialog(dlg) != DialogResult.OK)
-                return;
+                return false;
             try
             {
                 dio1.GetUserConfig().Save(dlg.FileName);
                 dio1.Dirty = false;
                 Text = "Configurator - " + Path.GetFileName(dlg.FileName);
+                return true;
             }
             catch (Exception ex)
             {
-                MsgBox.Show(this, "The configuration could not be saved to " + dlg.FileName + ".\n\n" + ex.Message, "Configurator", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MsgBox.Show(this, "The configuration could not be saved to " + dlg.FileName + ".\n\n" + ex.Message, "Norlavik CommPro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
@@ -324,8 +339,8 @@ namespace QuaviMex
 
         private void frm_main_Closing(object sender, CancelEventArgs e)
         {
-            if (dio1.Dirty && MsgBox.Show(this, "The configuration has changed.  Save it before closing?", "Configurator", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                save();
+            if (dio1.Dirty && MsgBox.Show(this, "The configuration has changed.  Save it before closing?", "Norlavik CommPro", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                e.Cancel = !save();
         }
     }
 }

@@ -126,7 +126,7 @@ namespace CommPro.Tests.Configurator
 
 			Assert.Contains("dialog: Reset to Factory Defaults\nNOTE: This will overwrite the current on-screen configuration.\n\nReally Reset DIO Radio Factory Defaults?", output);
 			Assert.Contains("reset: serial -- unit 1 key 6 network 515 rf False delay1 0 failsafe1 10000 Last\n", output);
-			Assert.Contains("dialog: Configurator\nThe configuration has changed.  Save it before closing?", output);
+			Assert.Contains("dialog: Norlavik CommPro\nThe configuration has changed.  Save it before closing?", output);
 		}
 
 		public static void ResetAfterRead(string[] args)
@@ -167,7 +167,7 @@ namespace CommPro.Tests.Configurator
 		{
 			string output = Program.RunInProgramFolder(nameof(ReadWithoutRadio));
 
-			Assert.Contains("dialog: Configurator\nNo radio could be reached on COM1.", output);
+			Assert.Contains("dialog: Norlavik CommPro\nNo radio could be reached on COM1.", output);
 			Assert.Contains("dialog: Error Reading Radio Type\nError Verifying Radio Type.", output);
 			Assert.Contains("still: --\n", output);
 		}
@@ -231,6 +231,77 @@ namespace CommPro.Tests.Configurator
 			Click(form, "toolReset");
 			Click(form, "toolRead");
 			Console.WriteLine("read back: firmware " + Field(form, "label_radioFirmware") + Settings(form));
+		}
+
+		[Fact]
+		public void ARefusedFileAfterAReadShowsTheDefaultsAndNoFileName()
+		{
+			string output = Program.RunInProgramFolder(nameof(OpenRefusedAfterRead));
+
+			Assert.Contains("dialog: User Configuration not valid\nThis user configuration appears to be invalid.", output);
+			Assert.Contains("after: Configurator serial -- unit 1 key 6 network 515 rf False delay1 0 failsafe1 10000 Last\n", output);
+		}
+
+		public static void OpenRefusedAfterRead(string[] args)
+		{
+			StartRadio(DioMode.Serve);
+			string saved = Path.Combine(Path.GetTempPath(), "dio-read.irc");
+			string other = Path.Combine(Path.GetTempPath(), "dio-other.irc");
+			File.WriteAllText(other, "<solriLio><config configType=\"userConfig\" radioType=\"DIO\" /><network id=\"1\" /></solriLio>");
+			frm_main form = Start();
+			Click(form, "toolRead");
+			File.Delete(saved);
+			Click(form, "toolSave", saved);
+			Click(form, "toolOpen", other);
+			Console.WriteLine("after: " + form.Text + " serial " + Field(form, "label_radioSerialNumber") + Settings(form));
+		}
+
+		[Fact]
+		public void CancellingTheSaveOfferedOnCloseKeepsTheFormOpen()
+		{
+			string output = Program.RunInProgramFolder(nameof(CloseYesThenCancel));
+
+			Assert.Contains("open: True network 2345\n", output);
+		}
+
+		public static void CloseYesThenCancel(string[] args)
+		{
+			frm_main form = Start();
+			Click(form, "toolReset");
+			form.Controls.Find("textBox_networkID", true)[0].Text = "2345";
+			Ui.WithDialogs(() => form.Close(), dialog =>
+			{
+				Button cancel = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Cancel");
+				if (cancel != null)
+					cancel.PerformClick();
+				else
+				{
+					dialog.DialogResult = DialogResult.Yes;
+					dialog.Close();
+				}
+			});
+			Console.WriteLine("open: " + !form.IsDisposed + " network " + Field(form, "textBox_networkID"));
+		}
+
+		[Fact]
+		public void ABadFieldStopsTheWriteWithTheFieldsOwnMark()
+		{
+			string output = Program.RunInProgramFolder(nameof(WriteWithBadNetworkId));
+
+			Assert.Contains("red: True forms: Configurator\n", output);
+			Assert.DoesNotContain("dialog:", output);
+		}
+
+		public static void WriteWithBadNetworkId(string[] args)
+		{
+			StartRadio(DioMode.Serve);
+			frm_main form = Start();
+			TextBox network = (TextBox)form.Controls.Find("textBox_networkID", true)[0];
+			network.Text = "12x";
+			Click(form, "toolWrite");
+			Ui.Pump(300);
+			Console.WriteLine("red: " + (network.BackColor == System.Drawing.Color.Red) + " forms: "
+				+ string.Join(",", Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != form.MdiParent).Select(f => f.Text)));
 		}
 
 		/// <summary>Starts a radio on a loopback port, routes COM1 and COM2 to it and returns the port.</summary>
