@@ -12,7 +12,6 @@ using System.Xml;
 
 namespace C1.Win.C1Chart
 {
-	public enum Chart2DTypeEnum { XYPlot, Bar }
 	public enum AnnotationMethodEnum { Values, ValueLabels }
 
 	/// <summary>One coordinate (X or Y) of a series' points.</summary>
@@ -21,21 +20,10 @@ namespace C1.Win.C1Chart
 		internal double[] Values = new double[0];
 		internal C1Chart Chart;
 
-		public int Length
-		{
-			get { return Values.Length; }
-			set { Array.Resize(ref Values, value); Changed(); }
-		}
-
-		public object this[int index]
-		{
-			get { return Values[index]; }
-			set { Values[index] = Convert.ToDouble(value); Changed(); }
-		}
-
 		public void Clear()
 		{
-			Length = 0;
+			Values = new double[0];
+			Changed();
 		}
 
 		/// <summary>Replaces the values with those of an array of numbers.</summary>
@@ -67,13 +55,12 @@ namespace C1.Win.C1Chart
 
 		public int Length
 		{
-			get { return Math.Min(m_series.X.Length, m_series.Y.Length); }
-			set { m_series.X.Length = value; m_series.Y.Length = value; }
+			get { return Math.Min(m_series.X.Values.Length, m_series.Y.Values.Length); }
+			set { Array.Resize(ref m_series.X.Values, value); Array.Resize(ref m_series.Y.Values, value); m_series.Y.Changed(); }
 		}
 
 		public PointF this[int index]
 		{
-			get { return new PointF((float)m_series.X.Values[index], (float)m_series.Y.Values[index]); }
 			set { m_series.X.Values[index] = value.X; m_series.Y.Values[index] = value.Y; m_series.Y.Changed(); }
 		}
 	}
@@ -127,7 +114,7 @@ namespace C1.Win.C1Chart
 	public class ChartGroup
 	{
 		internal C1Chart Chart;
-		internal Chart2DTypeEnum ChartType;
+		internal bool Bar;
 		private bool m_visible = true;
 
 		public ChartData ChartData { get; } = new ChartData();
@@ -194,7 +181,7 @@ namespace C1.Win.C1Chart
 		public ChartGroups ChartGroups { get; private set; } = new ChartGroups();
 		public ChartArea ChartArea { get; private set; } = new ChartArea();
 		public object DataSource { get; set; }
-		public bool UseDoubleBuffer { get { return DoubleBuffered; } set { DoubleBuffered = value; } }
+		public bool UseDoubleBuffer { set { DoubleBuffered = value; } }
 
 		/// <summary>While false, changes to the data are not drawn; setting it true redraws.</summary>
 		public bool Repaint
@@ -241,7 +228,7 @@ namespace C1.Win.C1Chart
 			{
 				ChartGroup group = new ChartGroup();
 				group.Chart = this;
-				group.ChartType = groupNode.GetAttribute("ChartType") == "Bar" ? Chart2DTypeEnum.Bar : Chart2DTypeEnum.XYPlot;
+				group.Bar = groupNode.GetAttribute("ChartType") == "Bar";
 				XmlElement serializer = (XmlElement)groupNode.SelectSingleNode("DataSerializer");
 				if (serializer != null && serializer.HasAttribute("Hole"))
 					group.ChartData.Hole = Number(serializer.GetAttribute("Hole"));
@@ -343,7 +330,7 @@ namespace C1.Win.C1Chart
 					int n = series.PointData.Length;
 					double[] xs = series.X.Values, ys = series.Y.Values;
 					Func<int, bool> hole = i => xs[i] == data.Hole || ys[i] == data.Hole || Math.Abs(xs[i]) >= float.MaxValue || Math.Abs(ys[i]) >= float.MaxValue;
-					if (group.ChartType == Chart2DTypeEnum.Bar)
+					if (group.Bar)
 					{
 						float width = (float)(plot.Width / (ax.Max - ax.Min)) * 0.8f;
 						float baseY = py(Math.Max(ay.Min, Math.Min(ay.Max, 0)));

@@ -77,6 +77,12 @@ namespace CommPro.Tests
 			return (T)parent.Controls.Find(name, true)[0];
 		}
 
+		/// <summary>The numbers in a chart series' X or Y array (the stand-in keeps them in an internal field).</summary>
+		public static double[] ChartValues(C1.Win.C1Chart.ChartDataArray array)
+		{
+			return (double[])array.GetType().GetField("Values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(array);
+		}
+
 		/// <summary>Clicks the menu or toolbar item that the toolbars manager built for the tool key.</summary>
 		public static void ClickTool(Control form, string key)
 		{

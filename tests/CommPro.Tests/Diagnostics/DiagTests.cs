@@ -313,16 +313,16 @@ namespace CommPro.Tests.Diagnostics
 				ListViewItem item = Radios(form).Items.Cast<ListViewItem>().First(i => i.Text == "245-1102");
 				item.Selected = true;
 				ChartDataSeriesCollection series = Find<C1Chart>(form, "c1Chart1").ChartGroups[0].ChartData.SeriesList;
-				PumpUntil(() => series[0].Y.Length >= 3);
+				PumpUntil(() => ChartValues(series[0].Y).Length >= 3);
 				GraphData[] history = ((QuariTix.Radio)item.Tag).DiagDataHistory.Cast<GraphData>().ToArray();
-				double[] signal = Enumerable.Range(0, series[0].Y.Length).Select(i => (double)series[0].Y[i]).ToArray();
+				double[] signal = ChartValues(series[0].Y), seconds = ChartValues(series[0].X);
 				double span = (history.Last().TimeStamp - history[0].TimeStamp).TotalSeconds;
 				Console.WriteLine("signal is history: " + history.Select(p => (double)p.SignalIn).SequenceEqual(signal));
-				Console.WriteLine("seconds from first point: " + ((double)series[0].X[0] == 0 && Math.Abs((double)series[0].X[signal.Length - 1] - span) < 0.001));
+				Console.WriteLine("seconds from first point: " + (seconds[0] == 0 && Math.Abs(seconds[signal.Length - 1] - span) < 0.001));
 				Ui.ClickTool(form, "toolPlotNoise");
-				Console.WriteLine("noise off: " + series[1].Y.Length);
+				Console.WriteLine("noise off: " + ChartValues(series[1].Y).Length);
 				Ui.ClickTool(form, "toolPlotNoise");
-				Console.WriteLine("noise on again: " + (series[1].Y.Length == series[0].Y.Length));
+				Console.WriteLine("noise on again: " + (ChartValues(series[1].Y).Length == ChartValues(series[0].Y).Length));
 				Close(form);
 			}
 		}

@@ -78,8 +78,8 @@ namespace CommPro.Tests.LocalDiagnostics
 				Assert.True(refused);
 				Assert.Equal("Connected: 127.0.0.1:" + radio.Port, Text(form, "labStatusLeft"));
 				ChartDataSeries signal = Find<C1Chart>(form, "c1Chart1").ChartGroups[0].ChartData.SeriesList[0];
-				Assert.Equal(112, signal.Y.Length);
-				Assert.Equal(902.23, (double)signal.X[0], 3);
+				Assert.Equal(112, ChartValues(signal.Y).Length);
+				Assert.Equal(902.23, ChartValues(signal.X)[0], 3);
 				int snr = int.Parse(Text(form, "label_AvgSNR_Value"));
 				Assert.Equal(int.Parse(Text(form, "label_AvgSignal_Value")) - int.Parse(Text(form, "label_AvgNoise_Value")), snr);
 				Assert.Equal(snr <= 15 ? Color.Red : snr <= 25 ? Color.Yellow : Color.LawnGreen, Find<Label>(form, "label_AvgSNR_Value").BackColor);

@@ -343,7 +343,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 		{
 			C1.Win.C1Chart.ChartDataSeries series = Chart(chart).ChartGroups[group].ChartData.SeriesList[0];
 			for (int i = 0; i < series.PointData.Length; i++)
-				yield return series.PointData[i].Y;
+				yield return (float)Ui.ChartValues(series.Y)[i];
 		}
 
 		private static ToolStripItem Tool(frm_Chart chart, string key)
