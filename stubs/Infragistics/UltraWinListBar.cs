@@ -21,13 +21,11 @@ namespace Infragistics.Win.UltraWinListBar
 
 	public class Item
 	{
-		public Item(string key, string text)
+		public Item(string text)
 		{
-			Key = key;
 			Text = text;
 		}
 
-		public string Key { get; private set; }
 		public string Text { get; set; }
 		public object Tag { get; set; }
 		public Appearance Appearance { get; } = new Appearance();
@@ -39,7 +37,7 @@ namespace Infragistics.Win.UltraWinListBar
 
 		public Item Add(string key, string text)
 		{
-			Item item = new Item(key, text);
+			Item item = new Item(text);
 			Add(item);
 			if (Changed != null)
 				Changed(this, EventArgs.Empty);

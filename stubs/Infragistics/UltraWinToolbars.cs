@@ -9,10 +9,10 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public enum DockedPosition { Top, Bottom, Left, Right }
-	public enum ToolbarStyle { Default, Office2000, OfficeXP, Office2003 }
-	public enum RuntimeCustomizationOptions { None, All }
-	public enum DropDownArrowStyle { Default, None, Standard, Segmented }
-	public enum ToolDisplayStyle { Default, DefaultForToolType, ImageOnlyOnToolbars, TextOnlyInMenus, ImageAndText, TextOnlyAlways }
+	public enum ToolbarStyle { Office2000, OfficeXP }
+	public enum RuntimeCustomizationOptions { None }
+	public enum DropDownArrowStyle { Standard }
+	public enum ToolDisplayStyle { ImageAndText, TextOnlyAlways }
 
 	public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
 
@@ -36,19 +36,14 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		private string m_caption;
 		private bool m_enabled = true;
-		private bool m_visible = true;
 		private ToolDisplayStyle m_displayStyle;
 
 		internal event EventHandler Changed;
 
 		public AppearancesHolder AppearancesSmall { get; } = new AppearancesHolder();
-		public AppearancesHolder AppearancesLarge { get; } = new AppearancesHolder();
 		public int MergeOrder { get; set; }
-		public string ToolTipText { get; set; }
-		public string Category { get; set; }
 		public string Caption { get { return m_caption; } set { m_caption = value; OnChanged(); } }
 		public bool Enabled { get { return m_enabled; } set { m_enabled = value; OnChanged(); } }
-		public bool Visible { get { return m_visible; } set { m_visible = value; OnChanged(); } }
 		public ToolDisplayStyle DisplayStyle { get { return m_displayStyle; } set { m_displayStyle = value; OnChanged(); } }
 
 		internal void OnChanged()
@@ -119,12 +114,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 	public class UltraToolbar
 	{
-		public UltraToolbar(string key)
-		{
-			Key = key;
-		}
+		public UltraToolbar(string key) { }
 
-		public string Key { get; private set; }
 		public string Text { get; set; }
 		public int DockedColumn { get; set; }
 		public int DockedRow { get; set; }
@@ -156,8 +147,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public event ToolClickEventHandler ToolClick;
 
-		public UltraToolbarsManager() { }
-
 		public UltraToolbarsManager(IContainer container)
 		{
 			container.Add(this);
@@ -169,7 +158,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Appearance Appearance { get; set; }
 		public Appearance DockAreaAppearance { get; set; }
 		public ContainerControl DockWithinContainer { get; set; }
-		public ImageList ImageListSmall { get; set; }
 		public Size ImageSizeSmall { get; set; }
 		public bool AlwaysShowFullMenus { get; set; }
 		public int DesignerFlags { get; set; }
@@ -277,7 +265,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				item.Text = props.Caption;
 				item.Enabled = props.Enabled;
-				item.Visible = props.Visible;
 				item.Image = ImageOf(props);
 				item.DisplayStyle = props.DisplayStyle == ToolDisplayStyle.TextOnlyAlways || item.Image == null
 					? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
@@ -296,13 +283,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		private Image ImageOf(SharedProps props)
 		{
 			Appearance appearance = props.AppearancesSmall.Appearance;
-			if (appearance == null || appearance.Image == null)
-				return null;
-			if (appearance.Image is Image)
-				return (Image)appearance.Image;
-			if (appearance.Image is int && ImageListSmall != null && (int)appearance.Image < ImageListSmall.Images.Count)
-				return ImageListSmall.Images[(int)appearance.Image];
-			return null;
+			return appearance != null ? appearance.Image as Image : null;
 		}
 	}
 
