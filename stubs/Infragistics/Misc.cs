@@ -5,8 +5,8 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
 {
-	public enum GroupBoxBorderStyle { Default, None, Rectangular3D, RectangularSolid, RectangularInset, RoundedSoftShadow, RoundedSoftFilled }
-	public enum GroupBoxViewStyle { Default, Office2000, XP, Office2003, VisualStudio2005 }
+	public enum GroupBoxBorderStyle { RectangularSolid, RoundedSoftShadow, RoundedSoftFilled }
+	public enum GroupBoxViewStyle { Office2003 }
 
 	public class UltraGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
 	{
@@ -56,8 +56,8 @@ namespace Infragistics.Win.Misc
 					ForeColor = value.ForeColor;
 				if (!value.BackColor.IsEmpty)
 					BackColor = value.BackColor;
-				int row = value.TextVAlign == VAlign.Middle ? 1 : value.TextVAlign == VAlign.Bottom ? 2 : 0;
-				int column = value.TextHAlign == HAlign.Center ? 1 : value.TextHAlign == HAlign.Right ? 2 : 0;
+				int row = value.TextVAlign == VAlign.Middle ? 1 : 0;
+				int column = value.TextHAlign == HAlign.Center ? 1 : 0;
 				TextAlign = (ContentAlignment)(1 << (row * 4 + column));
 			}
 		}

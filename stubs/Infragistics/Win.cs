@@ -4,13 +4,14 @@ using System.Drawing;
 
 namespace Infragistics.Win
 {
-	public enum DefaultableBoolean { Default, True, False }
-	public enum GradientStyle { None, Vertical, Horizontal }
-	public enum GradientAlignment { Default, Element, Form }
-	public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
-	public enum HAlign { Default, Left, Center, Right }
-	public enum VAlign { Default, Top, Middle, Bottom }
-	public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised }
+	public enum DefaultableBoolean { False }
+	public enum GradientStyle { Vertical }
+	public enum GradientAlignment { Element, Form }
+	public enum Alpha { Transparent, UseAlphaLevel }
+	// Default is what an Appearance that sets no alignment holds; the label stand-in reads it as top left.
+	public enum HAlign { Default, Center }
+	public enum VAlign { Default, Middle }
+	public enum UIElementBorderStyle { None, Solid }
 
 	/// <summary>Look of an element; colours and the image (an Image or an index into an image list).</summary>
 	public class Appearance
