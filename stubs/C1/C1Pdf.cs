@@ -10,7 +10,7 @@ using PdfSharp.Pdf;
 
 namespace C1.C1Pdf
 {
-	public enum ImageQualityEnum { Low, Medium, Default, High }
+	public enum ImageQualityEnum { High }
 
 	public class DocumentInfo
 	{
@@ -33,7 +33,7 @@ namespace C1.C1Pdf
 
 		public DocumentInfo DocumentInfo { get; } = new DocumentInfo();
 		public bool Landscape { get; set; }
-		public ImageQualityEnum ImageQuality { get; set; } = ImageQualityEnum.Default;
+		public ImageQualityEnum ImageQuality { get; set; }
 
 		/// <summary>The page in points: US Letter, turned when Landscape is set.</summary>
 		public RectangleF PageRectangle
@@ -171,6 +171,8 @@ namespace C1.C1Pdf
 				doc.Info.Creator = DocumentInfo.Creator ?? "";
 				doc.Info.Title = DocumentInfo.Title ?? "";
 				doc.Info.Subject = DocumentInfo.Subject ?? "";
+				// Info.Producer is read-only; PDFsharp writes its own name with this one after it as the original.
+				doc.Info.Elements.SetString("/Producer", DocumentInfo.Producer ?? "");
 				PdfPage page = doc.AddPage();
 				page.Width = XUnit.FromPoint(PageRectangle.Width);
 				page.Height = XUnit.FromPoint(PageRectangle.Height);
