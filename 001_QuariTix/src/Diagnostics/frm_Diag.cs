@@ -334,7 +334,9 @@ namespace Diagnostics
 					if (selectedRadio() != null)
 					{
 						frm_ChangeEeprom change = new frm_ChangeEeprom();
-						if (change.initializeChange(((ChangeItem)cboParameter.SelectedItem).IntValue, selectedRadio().ID, _network.ResultsMap, _network.Poller, _network.Parser) != 1)
+						string current = change.initializeChange(((ChangeItem)cboParameter.SelectedItem).IntValue, selectedRadio().ID, _network.ResultsMap, _network.Poller, _network.Parser) == 1 ? change.getCurrentValueString() : null;
+						// A value the radio has not returned yet reads -1 or --, and the dialog then has no value selected to write.
+						if (current == null || current.EndsWith("-1") || current == "--")
 						{
 							MsgBox.Show(this, "The " + cboParameter.SelectedItem + " of this radio can't be changed yet.", "Norlavik CommPro");
 							break;

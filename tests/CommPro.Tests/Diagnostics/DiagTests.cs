@@ -143,54 +143,19 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J9: Change EEPROM sets a slave's Retry Odds to 5 through the whole exchange; the radio then
-		// reports 5 and the forms are usable again.
+		// J9: once the radio has returned it, Change EEPROM sets a slave's RS-232 mode to 8-Even-1 through
+		// the whole exchange; the radio then reports it and the forms are usable again.
 		[Fact]
-		public void ChangeEepromSetsASlavesRetryOdds()
+		public void ChangeEepromSetsASlavesRs232Mode()
 		{
-			string output = Program.RunInProgramFolder(nameof(ChangeRetryOdds));
+			string output = Program.RunInProgramFolder(nameof(ChangeRs232Mode));
 
 			Assert.Contains("status: Eeprom Change Successful.\n", output);
-			Assert.Contains("retry odds: 5\n", output);
+			Assert.Contains("rs232 mode: 18\n", output);
 			Assert.Contains("enabled: True\n", output);
 		}
 
-		public static void ChangeRetryOdds(string[] args)
-		{
-			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
-			{
-				frm_Diag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", sim.Port));
-				PumpUntil(() => Row(form, "245-1101") != null);
-				Radios(form).Items.Cast<ListViewItem>().First(i => i.Text == "245-1101").Selected = true;
-				ComboBox parameter = Find<ComboBox>(form, "cboParameter");
-				parameter.SelectedItem = parameter.Items.Cast<ChangeItem>().First(i => i.IntValue == frm_ChangeEeprom.RETRY_ODDS);
-				WithDialogs(() => Ui.ClickTool(form, "toolChangeEeprom"), dialog =>
-				{
-					ComboBox value = Find<ComboBox>(dialog, "comboBox_newValue");
-					value.SelectedItem = value.Items.Cast<ChangeItem>().First(i => i.IntValue == 5);
-					Find<Button>(dialog, "button_change").PerformClick();
-					Label label = Find<Label>(dialog, "label_changeStatus");
-					PumpUntil(() => label.Text.EndsWith("Successful.") || label.Text.Contains("Failed"), 40);
-					Console.WriteLine("status: " + label.Text);
-					Find<Button>(dialog, "button_cancel").PerformClick();
-				});
-				Console.WriteLine("retry odds: " + ((QuariTix.Radio)Radios(form).SelectedItems[0].Tag).RetryOdds);
-				Console.WriteLine("enabled: " + (form.Enabled && form.MdiParent.Enabled));
-				Close(form);
-			}
-		}
-
-		// J9: a change that frm_ChangeEeprom cannot fill (Network ID Low erased to 0xFF is not in its
-		// list) ends in a message, and no change dialog opens.
-		[Fact]
-		public void AChangeThatCannotBeFilledEndsInAMessageWithoutTheDialog()
-		{
-			string output = Program.RunInProgramFolder(nameof(ChangeAnErasedNetworkId));
-
-			Assert.Equal("dialog: Norlavik CommPro\nThe Network ID (Low) of this radio can't be changed yet.\nOK\n", output);
-		}
-
-		public static void ChangeAnErasedNetworkId(string[] args)
+		public static void ChangeRs232Mode(string[] args)
 		{
 			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
@@ -198,11 +163,51 @@ namespace CommPro.Tests.Diagnostics
 				PumpUntil(() => Row(form, "245-1101") != null);
 				ListViewItem item = Radios(form).Items.Cast<ListViewItem>().First(i => i.Text == "245-1101");
 				item.Selected = true;
-				((QuariTix.Radio)item.Tag).Update(new F2Packet(Packet(0xF2, 0x25, 0x66, 0x9D, 0x0F, 0x2E, 0xFF)));
+				PumpUntil(() => ((QuariTix.Radio)item.Tag).RS232_Mode >= 0);
+				ComboBox parameter = Find<ComboBox>(form, "cboParameter");
+				parameter.SelectedItem = parameter.Items.Cast<ChangeItem>().First(i => i.IntValue == frm_ChangeEeprom.RS232_MODE);
+				WithDialogs(() => Ui.ClickTool(form, "toolChangeEeprom"), dialog =>
+				{
+					ComboBox value = Find<ComboBox>(dialog, "comboBox_newValue");
+					value.SelectedItem = value.Items.Cast<ChangeItem>().First(i => i.IntValue == 0x12);
+					Find<Button>(dialog, "button_change").PerformClick();
+					Label label = Find<Label>(dialog, "label_changeStatus");
+					PumpUntil(() => label.Text.EndsWith("Successful.") || label.Text.Contains("Failed"), 40);
+					Console.WriteLine("status: " + label.Text);
+					Find<Button>(dialog, "button_cancel").PerformClick();
+				});
+				Console.WriteLine("rs232 mode: " + ((QuariTix.Radio)item.Tag).RS232_Mode);
+				Console.WriteLine("enabled: " + (form.Enabled && form.MdiParent.Enabled));
+				Close(form);
+			}
+		}
+
+		// J9: a change whose value the radio has not returned yet, or that frm_ChangeEeprom cannot fill
+		// (Network ID Low erased to 0xFF is not in its list), ends in a message, and no change dialog opens.
+		[Fact]
+		public void AChangeNotReadYetOrThatCannotBeFilledEndsInAMessageWithoutTheDialog()
+		{
+			string output = Program.RunInProgramFolder(nameof(ChangeANetworkIdNotReadYetThenErased));
+
+			string message = "dialog: Norlavik CommPro\nThe Network ID (Low) of this radio can't be changed yet.\nOK\n";
+			Assert.Equal("not read: " + message + "erased: " + message, output);
+		}
+
+		public static void ChangeANetworkIdNotReadYetThenErased(string[] args)
+		{
+			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
+			{
+				frm_Diag form = Open(dialog => ConnectTcp(dialog, "127.0.0.1", sim.Port));
+				PumpUntil(() => Row(form, "245-1101") != null);
+				ListViewItem item = Radios(form).Items.Cast<ListViewItem>().First(i => i.Text == "245-1101");
+				item.Selected = true;
 				ComboBox parameter = Find<ComboBox>(form, "cboParameter");
 				parameter.SelectedItem = parameter.Items.Cast<ChangeItem>().First(i => i.IntValue == frm_ChangeEeprom.NETWORK_ID_LOW);
 				foreach (string text in AnswerDialogs(() => Ui.ClickTool(form, "toolChangeEeprom")))
-					Console.WriteLine("dialog: " + text);
+					Console.WriteLine("not read: dialog: " + text);
+				((QuariTix.Radio)item.Tag).Update(new F2Packet(Packet(0xF2, 0x25, 0x66, 0x9D, 0x0F, 0x2E, 0xFF)));
+				foreach (string text in AnswerDialogs(() => Ui.ClickTool(form, "toolChangeEeprom")))
+					Console.WriteLine("erased: dialog: " + text);
 				Close(form);
 			}
 		}
