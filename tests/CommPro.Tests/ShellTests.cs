@@ -60,7 +60,7 @@ namespace CommPro.Tests
 		{
 			frm_Main main = new frm_Main(new string[0]);
 			Ui.Pump(300);
-			Control listBar = main.Controls.Find("ultraListBar1", true)[0];
+			Control listBar = Ui.Find<Control>(main, "ultraListBar1");
 			foreach (string name in new[] { "Spectrum Analyzer", "Local Diagnostics" })
 			{
 				Button item = listBar.Controls.OfType<Button>().First(b => b.Text == name);

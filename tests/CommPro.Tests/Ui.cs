@@ -77,6 +77,11 @@ namespace CommPro.Tests
 			return (T)parent.Controls.Find(name, true)[0];
 		}
 
+		public static string Text(Control form, string name)
+		{
+			return Find<Control>(form, name).Text;
+		}
+
 		/// <summary>The numbers in a chart series' X or Y array (the stand-in keeps them in an internal field).</summary>
 		public static double[] ChartValues(C1.Win.C1Chart.ChartDataArray array)
 		{

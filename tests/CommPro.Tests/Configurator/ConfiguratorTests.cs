@@ -33,10 +33,10 @@ namespace CommPro.Tests.Configurator
 			options.Port = 2;
 			options.SaveToFile();
 			frm_main form = Start();
-			Console.WriteLine("shown: " + Field(form, "comboBox_port"));
+			Console.WriteLine("shown: " + Ui.Text(form, "comboBox_port"));
 			Click(form, "toolRead");
-			Console.WriteLine("read on COM2: " + Field(form, "label_radioSerialNumber"));
-			((ComboBox)form.Controls.Find("comboBox_port", true)[0]).SelectedItem = "COM1";
+			Console.WriteLine("read on COM2: " + Ui.Text(form, "label_radioSerialNumber"));
+			Ui.Find<ComboBox>(form, "comboBox_port").SelectedItem = "COM1";
 			Console.WriteLine("kept: " + new ConfigOptions().Port);
 		}
 
@@ -54,7 +54,7 @@ namespace CommPro.Tests.Configurator
 			StartRadio(DioMode.Serve);
 			frm_main form = Start();
 			Click(form, "toolRead");
-			Console.WriteLine("serial " + Field(form, "label_radioSerialNumber") + " firmware " + Field(form, "label_radioFirmware") + Settings(form));
+			Console.WriteLine("serial " + Ui.Text(form, "label_radioSerialNumber") + " firmware " + Ui.Text(form, "label_radioFirmware") + Settings(form));
 		}
 
 		[Fact]
@@ -96,7 +96,7 @@ namespace CommPro.Tests.Configurator
 			StartRadio(DioMode.Serve);
 			frm_main form = Start();
 			Click(form, "toolRead");
-			form.Controls.Find("textBox_userDescription", true)[0].Text = "bench unit";
+			Ui.Find<Control>(form, "textBox_userDescription").Text = "bench unit";
 			string file = Path.Combine(Path.GetTempPath(), "dio-test.irc");
 			File.Delete(file);
 			Click(form, "toolSave", file);
@@ -108,8 +108,8 @@ namespace CommPro.Tests.Configurator
 			foreach (string text in Ui.AnswerDialogs(() => shell = new DorneRix.frm_Main(new string[] { file })))
 				Console.WriteLine("dialog: " + text);
 			form = (frm_main)shell.MdiChildren[0];
-			Console.WriteLine("reopened: serial " + Field(form, "label_radioSerialNumber") + " firmware " + Field(form, "label_radioFirmware")
-				+ " description " + Field(form, "textBox_userDescription") + Settings(form));
+			Console.WriteLine("reopened: serial " + Ui.Text(form, "label_radioSerialNumber") + " firmware " + Ui.Text(form, "label_radioFirmware")
+				+ " description " + Ui.Text(form, "textBox_userDescription") + Settings(form));
 			form.Close();
 
 			string other = Path.Combine(Path.GetTempPath(), "dio-other.irc");
@@ -135,7 +135,7 @@ namespace CommPro.Tests.Configurator
 			frm_main form = Start();
 			Click(form, "toolRead");
 			Click(form, "toolReset");
-			Console.WriteLine("reset: serial " + Field(form, "label_radioSerialNumber") + Settings(form));
+			Console.WriteLine("reset: serial " + Ui.Text(form, "label_radioSerialNumber") + Settings(form));
 			foreach (string text in Ui.AnswerDialogs(() => form.Close(), DialogResult.No))
 				Console.WriteLine("dialog: " + text);
 		}
@@ -180,7 +180,7 @@ namespace CommPro.Tests.Configurator
 			// A device on the port that never answers.
 			StartRadio((stream, count) => { while (stream.Read(new byte[64], 0, 64) > 0) { } });
 			Click(form, "toolRead");
-			Console.WriteLine("still: " + Field(form, "label_radioSerialNumber"));
+			Console.WriteLine("still: " + Ui.Text(form, "label_radioSerialNumber"));
 		}
 
 		[Fact]
@@ -230,7 +230,7 @@ namespace CommPro.Tests.Configurator
 			Click(form, "toolWrite");
 			Click(form, "toolReset");
 			Click(form, "toolRead");
-			Console.WriteLine("read back: firmware " + Field(form, "label_radioFirmware") + Settings(form));
+			Console.WriteLine("read back: firmware " + Ui.Text(form, "label_radioFirmware") + Settings(form));
 		}
 
 		[Fact]
@@ -253,7 +253,7 @@ namespace CommPro.Tests.Configurator
 			File.Delete(saved);
 			Click(form, "toolSave", saved);
 			Click(form, "toolOpen", other);
-			Console.WriteLine("after: " + form.Text + " serial " + Field(form, "label_radioSerialNumber") + Settings(form));
+			Console.WriteLine("after: " + form.Text + " serial " + Ui.Text(form, "label_radioSerialNumber") + Settings(form));
 		}
 
 		[Fact]
@@ -268,7 +268,7 @@ namespace CommPro.Tests.Configurator
 		{
 			frm_main form = Start();
 			Click(form, "toolReset");
-			form.Controls.Find("textBox_networkID", true)[0].Text = "2345";
+			Ui.Find<Control>(form, "textBox_networkID").Text = "2345";
 			Ui.WithDialogs(() => form.Close(), dialog =>
 			{
 				Button cancel = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Cancel");
@@ -280,7 +280,7 @@ namespace CommPro.Tests.Configurator
 					dialog.Close();
 				}
 			});
-			Console.WriteLine("open: " + !form.IsDisposed + " network " + Field(form, "textBox_networkID"));
+			Console.WriteLine("open: " + !form.IsDisposed + " network " + Ui.Text(form, "textBox_networkID"));
 		}
 
 		[Fact]
@@ -296,7 +296,7 @@ namespace CommPro.Tests.Configurator
 		{
 			StartRadio(DioMode.Serve);
 			frm_main form = Start();
-			TextBox network = (TextBox)form.Controls.Find("textBox_networkID", true)[0];
+			TextBox network = Ui.Find<TextBox>(form, "textBox_networkID");
 			network.Text = "12x";
 			Click(form, "toolWrite");
 			Ui.Pump(300);
@@ -351,22 +351,17 @@ namespace CommPro.Tests.Configurator
 			}
 		}
 
-		private static string Field(Form form, string name)
-		{
-			return form.Controls.Find(name, true)[0].Text;
-		}
-
 		private static string Settings(Form form)
 		{
-			return " unit " + Field(form, "comboBox_unitID") + " key " + Field(form, "comboBox_freqKey") + " network " + Field(form, "textBox_networkID")
-				+ " rf " + ((CheckBox)form.Controls.Find("checkBox_rfPerformanceMode", true)[0]).Checked + " delay1 " + Field(form, "textBox_turnOffDelay1")
-				+ " failsafe1 " + Field(form, "comboBox_failsafeTimeout_1") + " " + Field(form, "comboBox_failsafeState_1");
+			return " unit " + Ui.Text(form, "comboBox_unitID") + " key " + Ui.Text(form, "comboBox_freqKey") + " network " + Ui.Text(form, "textBox_networkID")
+				+ " rf " + Ui.Find<CheckBox>(form, "checkBox_rfPerformanceMode").Checked + " delay1 " + Ui.Text(form, "textBox_turnOffDelay1")
+				+ " failsafe1 " + Ui.Text(form, "comboBox_failsafeTimeout_1") + " " + Ui.Text(form, "comboBox_failsafeState_1");
 		}
 
 		private static void Edit(Form form)
 		{
-			form.Controls.Find("textBox_networkID", true)[0].Text = "2345";
-			form.Controls.Find("textBox_turnOffDelay1", true)[0].Text = "700";
+			Ui.Find<Control>(form, "textBox_networkID").Text = "2345";
+			Ui.Find<Control>(form, "textBox_turnOffDelay1").Text = "700";
 		}
 
 		/// <summary>Hands each reply the radio writes through change before it goes out.</summary>

@@ -28,11 +28,6 @@ namespace CommPro.Tests.LocalDiagnostics
 			return form;
 		}
 
-		public static string Text(Control form, string name)
-		{
-			return Find<Control>(form, name).Text;
-		}
-
 		public static int Packets(Control form)
 		{
 			int n;

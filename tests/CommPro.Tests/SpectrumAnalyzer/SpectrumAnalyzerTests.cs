@@ -158,7 +158,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 		public static void ConnectToSilentPort(string[] args)
 		{
 			frm_Chart chart = StartAnalyzer();
-			Console.WriteLine("status: " + Field<Label>(chart, "labStatus1").Text + ", " + Tool(chart, "toolNewConnection").Text
+			Console.WriteLine("status: " + Field<Label>(chart, "labStatus1").Text + ", " + Ui.FindItem(chart, "toolNewConnection").Text
 				+ ", port open: " + Field<Norlavik.PortManager>(chart, "m_PortManager").IsOpen());
 		}
 
@@ -179,7 +179,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			frm_Chart chart = StartAnalyzer();
 			Ui.Pump(1500);
 			Ui.ClickTool(chart, "toolPause");
-			Console.WriteLine("report enabled: " + Tool(chart, "toolGenerateReport").Enabled);
+			Console.WriteLine("report enabled: " + Ui.FindItem(chart, "toolGenerateReport").Enabled);
 			string before = string.Join(",", Points(chart, 0));
 			Ui.Pump(1000);
 			Console.WriteLine("unchanged while paused: " + (before == string.Join(",", Points(chart, 0))));
@@ -243,9 +243,9 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			frm_Chart chart = StartAnalyzer();
 			Norlavik.PortManager port = Field<Norlavik.PortManager>(chart, "m_PortManager");
 			Answer(() => Ui.ClickTool(chart, "toolNewConnection"), DialogResult.Yes);
-			Console.WriteLine("disconnected: " + Field<Label>(chart, "labStatus1").Text + ", " + Tool(chart, "toolNewConnection").Text + ", port open: " + port.IsOpen());
+			Console.WriteLine("disconnected: " + Field<Label>(chart, "labStatus1").Text + ", " + Ui.FindItem(chart, "toolNewConnection").Text + ", port open: " + port.IsOpen());
 			Answer(() => Ui.ClickTool(chart, "toolNewConnection"));
-			Console.WriteLine("connected again: " + Field<Label>(chart, "labStatus1").Text + ", " + Tool(chart, "toolNewConnection").Text + ", port open: " + port.IsOpen());
+			Console.WriteLine("connected again: " + Field<Label>(chart, "labStatus1").Text + ", " + Ui.FindItem(chart, "toolNewConnection").Text + ", port open: " + port.IsOpen());
 		}
 
 		#endregion
@@ -268,7 +268,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			frm_Main main = new frm_Main(new string[0]);
 			main.Show();
 			Ui.Pump(300);
-			Button item = All(main).OfType<Button>().First(b => b.Text == "Spectrum Analyzer");
+			Button item = Ui.Find<Control>(main, "ultraListBar1").Controls.OfType<Button>().First(b => b.Text == "Spectrum Analyzer");
 			Answer(() => item.PerformClick());
 			return main.MdiChildren.OfType<frm_Chart>().Single();
 		}
@@ -287,7 +287,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 				{
 					if (form is frm_Connect)
 					{
-						Button connect = All(form).OfType<Button>().First(b => b.Name == "cmd_Connect");
+						Button connect = Ui.Find<Button>(form, "cmd_Connect");
 						if (connect.Enabled)
 							connect.PerformClick();
 					}
@@ -295,9 +295,9 @@ namespace CommPro.Tests.SpectrumAnalyzer
 						Ui.TypeFileName(form, name => name == "SpectrumAnalysis.pdf" ? s_report : name);
 					else if (form is frm_Options)
 					{
-						All(form).OfType<TextBox>().First(t => t.Name == "txt_NoiseTolerance").Text = s_tolerance;
+						Ui.Find<TextBox>(form, "txt_NoiseTolerance").Text = s_tolerance;
 						form.ValidateChildren();
-						All(form).OfType<Button>().First(b => b.Name == "cmd_Ok").PerformClick();
+						Ui.Find<Button>(form, "cmd_Ok").PerformClick();
 					}
 					else
 					{
@@ -319,16 +319,6 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			}
 		}
 
-		private static IEnumerable<Control> All(Control parent)
-		{
-			foreach (Control child in parent.Controls)
-			{
-				yield return child;
-				foreach (Control grandChild in All(child))
-					yield return grandChild;
-			}
-		}
-
 		private static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
@@ -344,11 +334,6 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			C1.Win.C1Chart.ChartDataSeries series = Chart(chart).ChartGroups[group].ChartData.SeriesList[0];
 			for (int i = 0; i < series.PointData.Length; i++)
 				yield return (float)Ui.ChartValues(series.Y)[i];
-		}
-
-		private static ToolStripItem Tool(frm_Chart chart, string key)
-		{
-			return Ui.FindItem(chart, key);
 		}
 
 		/// <summary>G or R for each of the 16 zone panels, from the left.</summary>
