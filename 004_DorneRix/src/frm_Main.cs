@@ -641,13 +641,15 @@ namespace DorneRix
 
 		private void frm_Main_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// The plugin is ended only if no other handler has already cancelled the close.
+			// The plugin is ended only if no other handler has already cancelled the close, and
+			// a plugin that keeps its window open cancels it.
 			if(!e.Cancel)
 			{
 				if(m_CurrentApp != null)
 				{
-					m_CurrentApp.EndApplication();
-					m_CurrentApp = null;
+					e.Cancel = !m_CurrentApp.EndApplication();
+					if(!e.Cancel)
+						m_CurrentApp = null;
 				}
 			}
 		}
@@ -658,10 +660,12 @@ namespace DorneRix
 			{
 				case "menuFileExit":
 					// The current plugin is ended and cleared before Close, so the Closing handler
-					// finds null and does not end it twice.
+					// finds null and does not end it twice. A plugin that keeps its window open
+					// keeps the shell open.
 					if(m_CurrentApp != null)
 					{
-						m_CurrentApp.EndApplication();
+						if(!m_CurrentApp.EndApplication())
+							break;
 						m_CurrentApp = null;
 					}
 					Close();
@@ -719,15 +723,14 @@ namespace DorneRix
 				else
 				{
 					DialogResult result = MsgBox.Show(this, "Are you sure you wish to close " + m_CurrentApp.GetAppName + "?", "Norlavik CommPro", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-					if(result == DialogResult.Yes)
+					if(result == DialogResult.Yes && m_CurrentApp.EndApplication())
 					{
-						m_CurrentApp.EndApplication();
 						m_CurrentApp = null;
 					}
 					else
 					{
-						// If the user answers No, the current plugin keeps running and the new one
-						// is not started.
+						// If the user answers No, or the plugin keeps its window open, the current
+						// plugin keeps running and the new one is not started.
 						proceed = false;
 					}
 				}

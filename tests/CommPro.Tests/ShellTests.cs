@@ -71,5 +71,35 @@ namespace CommPro.Tests
 			}
 			main.Close();
 		}
+
+		[Fact]
+		public void AConfiguratorLeftOpenByACancelledSaveStaysTheCurrentPlugin()
+		{
+			string output = Program.RunInProgramFolder(nameof(LeaveAChangedConfigurator));
+
+			Assert.Contains("children: Configurator\n", output);
+			Assert.Contains("save questions on exit: 1, shell open: True\n", output);
+		}
+
+		public static void LeaveAChangedConfigurator(string[] args)
+		{
+			frm_Main main = new frm_Main(new string[0]);
+			Ui.Pump(300);
+			Control listBar = Ui.Find<Control>(main, "ultraListBar1");
+			listBar.Controls.OfType<Button>().First(b => b.Text == "Configurator").PerformClick();
+			Ui.Find<Control>(main, "textBox_networkID").Text = "999";
+			int questions = 0;
+			Action<Form> yesThenCancel = dialog =>
+			{
+				questions += Ui.AllText(dialog).Count(text => text.Contains("Save it before closing?"));
+				Ui.YesOrCancel(dialog);
+			};
+			Ui.WithDialogs(() => listBar.Controls.OfType<Button>().First(b => b.Text == "Diagnostics").PerformClick(), yesThenCancel);
+			Ui.Pump(300);
+			Console.WriteLine("children: " + string.Join(",", main.MdiChildren.Select(f => f.Text)));
+			questions = 0;
+			Ui.WithDialogs(() => Ui.ClickTool(main, "menuFileExit"), yesThenCancel);
+			Console.WriteLine("save questions on exit: " + questions + ", shell open: " + !main.IsDisposed);
+		}
 	}
 }

@@ -61,6 +61,19 @@ namespace CommPro.Tests
 			finally { timer.Dispose(); }
 		}
 
+		/// <summary>Presses Cancel in a dialog that has it (a file dialog) and answers any other with Yes.</summary>
+		public static void YesOrCancel(Form dialog)
+		{
+			Button cancel = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Cancel");
+			if (cancel != null)
+				cancel.PerformClick();
+			else
+			{
+				dialog.DialogResult = DialogResult.Yes;
+				dialog.Close();
+			}
+		}
+
 		/// <summary>In Mono's file dialog types name(the name shown) into the file name box and presses Save or Open; false for another form.</summary>
 		public static bool TypeFileName(Form dialog, Func<string, string> name)
 		{

@@ -40,6 +40,10 @@ namespace Norlavik
 			if (m_frmConfig != null)
 			{
 				m_frmConfig.Close();
+				// A form whose closing was called off, its changes not saved, stays open and
+				// keeps this plugin running.
+				if (!m_frmConfig.IsDisposed)
+					return false;
 				m_frmConfig = null;
 			}
 

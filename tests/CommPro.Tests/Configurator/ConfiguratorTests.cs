@@ -269,17 +269,7 @@ namespace CommPro.Tests.Configurator
 			frm_main form = Start();
 			Click(form, "toolReset");
 			Ui.Find<Control>(form, "textBox_networkID").Text = "2345";
-			Ui.WithDialogs(() => form.Close(), dialog =>
-			{
-				Button cancel = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Cancel");
-				if (cancel != null)
-					cancel.PerformClick();
-				else
-				{
-					dialog.DialogResult = DialogResult.Yes;
-					dialog.Close();
-				}
-			});
+			Ui.WithDialogs(() => form.Close(), Ui.YesOrCancel);
 			Console.WriteLine("open: " + !form.IsDisposed + " network " + Ui.Text(form, "textBox_networkID"));
 		}
 
