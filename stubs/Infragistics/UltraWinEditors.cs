@@ -47,11 +47,13 @@ namespace Infragistics.Win.UltraWinEditors
 			get { return m_checkedIndex; }
 			set
 			{
+				// The buttons are set even when the index is unchanged: Mono flips a clicked
+				// button's Checked although AutoCheck is off.
+				for (int i = 0; i < m_buttons.Count; i++)
+					m_buttons[i].Checked = i == value;
 				if (value == m_checkedIndex)
 					return;
 				m_checkedIndex = value;
-				for (int i = 0; i < m_buttons.Count; i++)
-					m_buttons[i].Checked = i == value;
 				if (ValueChanged != null)
 					ValueChanged(this, EventArgs.Empty);
 			}
