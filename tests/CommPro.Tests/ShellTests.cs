@@ -60,10 +60,9 @@ namespace CommPro.Tests
 		{
 			frm_Main main = new frm_Main(new string[0]);
 			Ui.Pump(300);
-			Control listBar = Ui.Find<Control>(main, "ultraListBar1");
 			foreach (string name in new[] { "Spectrum Analyzer", "Local Diagnostics" })
 			{
-				Button item = listBar.Controls.OfType<Button>().First(b => b.Text == name);
+				Button item = Ui.ListBarButton(main, name);
 				foreach (string text in Ui.AnswerDialogs(() => item.PerformClick(), DialogResult.Yes))
 					Console.WriteLine("dialog: " + text);
 				Ui.Pump(300);
@@ -85,8 +84,7 @@ namespace CommPro.Tests
 		{
 			frm_Main main = new frm_Main(new string[0]);
 			Ui.Pump(300);
-			Control listBar = Ui.Find<Control>(main, "ultraListBar1");
-			listBar.Controls.OfType<Button>().First(b => b.Text == "Configurator").PerformClick();
+			Ui.ListBarButton(main, "Configurator").PerformClick();
 			Ui.Find<Control>(main, "textBox_networkID").Text = "999";
 			int questions = 0;
 			Action<Form> yesThenCancel = dialog =>
@@ -94,7 +92,7 @@ namespace CommPro.Tests
 				questions += Ui.AllText(dialog).Count(text => text.Contains("Save it before closing?"));
 				Ui.YesOrCancel(dialog);
 			};
-			Ui.WithDialogs(() => listBar.Controls.OfType<Button>().First(b => b.Text == "Diagnostics").PerformClick(), yesThenCancel);
+			Ui.WithDialogs(() => Ui.ListBarButton(main, "Diagnostics").PerformClick(), yesThenCancel);
 			Ui.Pump(300);
 			Console.WriteLine("children: " + string.Join(",", main.MdiChildren.Select(f => f.Text)));
 			questions = 0;

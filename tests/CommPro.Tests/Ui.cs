@@ -90,6 +90,12 @@ namespace CommPro.Tests
 			return (T)parent.Controls.Find(name, true)[0];
 		}
 
+		/// <summary>The shell's Applications bar button for a plug-in (the list bar stand-in shows each item as a Button).</summary>
+		public static Button ListBarButton(Control shell, string text)
+		{
+			return Find<Control>(shell, "ultraListBar1").Controls.OfType<Button>().First(b => b.Text == text);
+		}
+
 		public static string Text(Control form, string name)
 		{
 			return Find<Control>(form, name).Text;

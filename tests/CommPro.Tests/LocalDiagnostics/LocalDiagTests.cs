@@ -50,7 +50,7 @@ namespace CommPro.Tests.LocalDiagnostics
 			UltraListBar bar = Find<UltraListBar>(main, "ultraListBar1");
 			foreach (Item item in bar.Groups["Norlavik"].Items)
 				Console.WriteLine("item: " + item.Text + " icon: " + (item.Appearance.Image is Image));
-			Button button = bar.Controls.OfType<Button>().First(b => b.Text == "Local Diagnostics");
+			Button button = Ui.ListBarButton(main, "Local Diagnostics");
 			WithDialogs(() => button.PerformClick(), dialog =>
 			{
 				Console.WriteLine("dialog: " + dialog.Text);

@@ -268,7 +268,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			frm_Main main = new frm_Main(new string[0]);
 			main.Show();
 			Ui.Pump(300);
-			Button item = Ui.Find<Control>(main, "ultraListBar1").Controls.OfType<Button>().First(b => b.Text == "Spectrum Analyzer");
+			Button item = Ui.ListBarButton(main, "Spectrum Analyzer");
 			Answer(() => item.PerformClick());
 			return main.MdiChildren.OfType<frm_Chart>().Single();
 		}
