@@ -216,6 +216,10 @@ namespace Diagnostics
 					}
 					catch
 					{
+						if(_socket != null)
+						{
+							_socket.Close();
+						}
 						_socket = null;
 						_errMsg = "Could not establish TCP socket connection.  Check IP address and port number.";
 						_connected = false;

@@ -51,8 +51,8 @@ namespace Diagnostics
         private DateTime _pollFlowControlDampTimestamp = DateTime.Now;
 
         /// <summary>
-        /// This timer fires every 5 s on a thread-pool thread, not the UI thread. It lets radios
-        /// raise no-response alerts.
+        /// This timer fires every 5 s on the parent form's thread, where packets add radios. It
+        /// lets radios raise no-response alerts.
         /// </summary>
         private System.Timers.Timer _responseTickler = new System.Timers.Timer(5000);
 
@@ -71,6 +71,7 @@ namespace Diagnostics
             _options = new DiagNetworkOptions();
 
             _responseTickler.Enabled = false;
+            _responseTickler.SynchronizingObject = _parent;
             _responseTickler.Elapsed += new System.Timers.ElapsedEventHandler(this.ResponseTimerTickHandler);
 
             _alertsHarverster.Enabled = false;
@@ -376,17 +377,23 @@ namespace Diagnostics
             get
             {
                 // The snapshot is a copy, so callers can iterate it while the harvester keeps
-                // adding to the live queue.
-                DiagAlertLogEntry[] alerts = new DiagAlertLogEntry[_globalAlertsQueue.Count];
-                _globalAlertsQueue.CopyTo(alerts, 0);
-                return (alerts);
+                // adding to the live queue; the queue's lock keeps the harvester out meanwhile.
+                lock (_globalAlertsQueue)
+                {
+                    DiagAlertLogEntry[] alerts = new DiagAlertLogEntry[_globalAlertsQueue.Count];
+                    _globalAlertsQueue.CopyTo(alerts, 0);
+                    return (alerts);
+                }
             }
         }
 
 
         public void ClearAlertLog() 
         {
-            _globalAlertsQueue.Clear();
+            lock (_globalAlertsQueue)
+            {
+                _globalAlertsQueue.Clear();
+            }
         }
 
 
@@ -471,8 +478,12 @@ namespace Diagnostics
             }
             if (_alertsLog != null)
             {
-                _alertsLog.Shutdown();
-                _alertsLog = null;
+                // Under the queue's lock, so the harvester is not writing an alert meanwhile.
+                lock (_globalAlertsQueue)
+                {
+                    _alertsLog.Shutdown();
+                    _alertsLog = null;
+                }
             }
             //
             // Stop the poller.
@@ -560,8 +571,8 @@ namespace Diagnostics
 
         private void ResponseTimerTickHandler(object source, System.Timers.ElapsedEventArgs e) 
         {
-            // The values are copied into an array first so the loop does not enumerate the
-            // Hashtable while the UI thread may be adding radios.
+            // The values are copied into an array first, so the alerts raised in the loop work on a
+            // fixed list of radios.
             Radio[] radios = new Radio[_resultsMap.Count];
             _resultsMap.Values.CopyTo(radios, 0);
 
@@ -575,8 +586,8 @@ namespace Diagnostics
                 radios[p].ProcessResponseAlert();
             }
 
-            // This runs on a timer thread and is raised with no null check or marshaling.
-            // Subscribers must handle both.
+            // This runs on the parent form's thread and is raised with no null check, so a
+            // subscriber must be attached.
             ResponsesUpdatedEvent(this);
         }
 
@@ -595,22 +606,30 @@ namespace Diagnostics
                     {
                         // Each alert is queued, emailed and logged before the queue is trimmed.
                         // The queue can briefly hold GlobalAlertLogMaxSize + 1 entries, and then
-                        // the oldest one is dropped.
-                        _globalAlertsQueue.Enqueue(alerts[x]);
+                        // the oldest one is dropped. The queue and the alerts log are used under
+                        // the queue's lock, as the UI thread reads, clears and disconnects; the
+                        // email is sent outside it.
+                        lock (_globalAlertsQueue)
+                        {
+                            _globalAlertsQueue.Enqueue(alerts[x]);
+                        }
 
                         processAlertEmailNotification(alerts[x]);
 
-                        if (_options.LogAlerts && _alertsLog != null) 
+                        lock (_globalAlertsQueue)
                         {
-                            _alertsLog.Log(alerts[x]);
-                        }
+                            if (_options.LogAlerts && _alertsLog != null) 
+                            {
+                                _alertsLog.Log(alerts[x]);
+                            }
 
-                        //
-                        // Lets keep the alerts queue at a managable size...
-                        //
-                        if (_globalAlertsQueue.Count > _options.GlobalAlertLogMaxSize)
-                        {
-                            _globalAlertsQueue.Dequeue();
+                            //
+                            // Lets keep the alerts queue at a managable size...
+                            //
+                            if (_globalAlertsQueue.Count > _options.GlobalAlertLogMaxSize)
+                            {
+                                _globalAlertsQueue.Dequeue();
+                            }
                         }
                     }
                 }
@@ -859,9 +878,9 @@ namespace Diagnostics
                 //
                 if (thePacket.numRepeaters == 0)
                 {
-                    // With no repeaters, the master's noise is used. This needs the master in the
-                    // map; if _masterID is still 0 and no such radio exists, the cast throws.
-                    prevValue = (((Radio)_resultsMap[_masterID]).InNoise);
+                    // With no repeaters, the master's noise is used; before an F0 packet has made
+                    // the master known it is 0, as for an unknown first repeater below.
+                    prevValue = _resultsMap.Contains(_masterID) ? (((Radio)_resultsMap[_masterID]).InNoise) : 0;
                 }
                 else
                 {

@@ -395,6 +395,8 @@ namespace Diagnostics
 				this.txtIPAddress.Enabled=false;
 				this.txtIPPort.Enabled=false;
 				this.cboSerialPort.Enabled=true;
+				// A bad address typed in TCP/IP mode disabled Next; the serial port needs no check.
+				this.cmdNext.Enabled=true;
 			}
 			else
 			{

@@ -465,7 +465,7 @@ namespace Diagnostics
 
 		private void network_ResponsesUpdated(object sender)
 		{
-			// Raised on the network's timer thread: the list is filled on the UI thread.
+			// Raised by the network's response timer: the list is filled on the UI thread.
 			if (IsHandleCreated)
 				BeginInvoke(new MethodInvoker(showAlerts));
 		}

@@ -94,6 +94,7 @@ namespace QuariTix
 			e = theDoc.CreateElement("AlertsConfiguration");
 			e.SetAttribute("AlertsEnabled",_alertsGloballyEnabled.ToString());
 			e2 = theDoc.CreateElement("Alerts");
+			e2.SetAttribute("Default", _defaultAllAlertsEnabled.ToString());
 			XmlElement e3 = theDoc.CreateElement("SignalAlert");
 			e3.SetAttribute("Enabled",_inSignalAlertEnabled.ToString());
 			e3.SetAttribute("Trigger",_inSignalMinAlertLevel.ToString());
@@ -179,6 +180,8 @@ namespace QuariTix
 				e = XmlIOHelper.GetUniqueElement("Alerts",theElement);
 				if(e != null)
 				{
+					XmlIOHelper.GetAttributeValue(e,"Default",ref _defaultAllAlertsEnabled);
+
 					e2 = XmlIOHelper.GetUniqueElement("SignalAlert",e);
 					if(e2 != null)
 					{

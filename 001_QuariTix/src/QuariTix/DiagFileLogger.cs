@@ -56,6 +56,9 @@ namespace QuariTix
 				{
 					_logger = new StreamWriter(_fileName);
 				}
+				// Each row goes to the file as it is written, so none is lost when the logger is
+				// never shut down.
+				_logger.AutoFlush = true;
 
 				_logger.WriteLine(
 					"TimeStamp,ID,RadioName,InSignal,InNoise,InMargin,DecodeSuccess,Voltage,Temperature");
@@ -102,6 +105,7 @@ namespace QuariTix
                 {
                     _logger = new StreamWriter(_fileName);
                 }
+                _logger.AutoFlush = true;
 
                 _logger.WriteLine(
                     "TimeStamp,ID,RadioName,AlertType,AlertMessage");
@@ -159,6 +163,7 @@ namespace QuariTix
 				{
 					_logger = new StreamWriter(_fileName);
 				}
+				_logger.AutoFlush = true;
 
 				if (mode == MODE_ALERTS)
 				{
@@ -181,13 +186,20 @@ namespace QuariTix
 
 		/// <summary>
 		/// The finalizer closes the writer only while logging is enabled. Setting Enabled to false
-		/// or calling Shutdown skips the close here.
+		/// or calling Shutdown skips the close here. The file stream may have been finalized
+		/// first; its rows are already written, so a close that fails then is ignored.
 		/// </summary>
 		~DiagFileLogger()
 		{
 			if (_logging)
 			{
-				_logger.Close();
+				try
+				{
+					_logger.Close();
+				}
+				catch (ObjectDisposedException)
+				{
+				}
 			}
 		}
 

@@ -139,13 +139,16 @@ namespace QuariTix
 				}
 				else if ( mode == MODE_SOCKET ) 
 				{
-					// Zero bytes received is treated as no data and polled again.
 					bytesInBuffer = 0;
 					while ( bytesInBuffer == 0 )
 					{
 						try
 						{
 							bytesInBuffer = theSocket.Receive( streamBuffer );
+							// Receive blocks until data arrives, so zero bytes means the radio
+							// closed the connection: it ends the link as an error does.
+							if ( bytesInBuffer == 0 )
+								throw new System.IO.EndOfStreamException();
 						}
 						catch( Exception )
 						{
@@ -490,7 +493,7 @@ namespace QuariTix
 
 		/// <summary>
 		/// Builds an 8-byte F8 request for one EEPROM address of one radio and returns 0 once it is
-		/// handed to write, or 1 when not connected.
+		/// written, or 1 when not connected or the write fails.
 		/// </summary>
 		public int sendF8Packet( int radioID, int epromAddress )
 		{
@@ -519,8 +522,7 @@ namespace QuariTix
 				outputBuffer[ 7 ] = checksum;
 
 				// send the packet
-				write( outputBuffer );
-				return 0;
+				return write( outputBuffer );
 			}
 			else
 			{
@@ -555,8 +557,7 @@ namespace QuariTix
 				outputBuffer[ 7 ] = checksum;
 
 				// send the packet
-				write( outputBuffer );
-				return 0;
+				return write( outputBuffer );
 			}
 			else
 			{
@@ -596,8 +597,7 @@ namespace QuariTix
 				outputBuffer[ 7 ] = checksum;
 
 				// send the packet
-				write( outputBuffer );
-				return 0;
+				return write( outputBuffer );
 			}
 			else
 			{

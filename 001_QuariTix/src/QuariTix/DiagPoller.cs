@@ -178,10 +178,10 @@ namespace QuariTix
 				{
 					if(focusedRadioID != -1)
 					{
-						// This cast fails if the focused radio is not in resultsMap.
-						tempEep = ((Radio)resultsMap[focusedRadioID]).NextAddressToPoll;
+						// A focused radio not yet in resultsMap is polled at 0xd80, as in a cycle.
+						tempEep = resultsMap.Contains(focusedRadioID) ? ((Radio)resultsMap[focusedRadioID]).NextAddressToPoll : 0xd80;
 						theParser.sendF8Packet(focusedRadioID, tempEep);
-						if(debug){Console.WriteLine("Polling: {0}  with EEPROM: {1}", focusedRadioID, tempEep.ToString("xxxx"));}
+						if(debug){Console.WriteLine("Polling: {0}  with EEPROM: {1}", focusedRadioID, tempEep.ToString("x"));}
 
 						// Focused polling sends once every pollInterval + 100 ms, for example
 						// every 200 ms at the default pollInterval.

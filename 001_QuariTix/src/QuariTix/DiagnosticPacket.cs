@@ -48,7 +48,7 @@ namespace QuariTix
 				// Bounds are exclusive, so the values at the edges count as invalid.
 				if ( ( 2400000 < theAddress && theAddress < 2600000 ) 
 					|| ( 9110000 < theAddress && theAddress < 9990000 ) 
-					|| ( 880000 < theAddress && theAddress < 8990000 ) ) 
+					|| ( 8800000 < theAddress && theAddress < 8990000 ) ) 
 					return true;
 				else
 					return false;

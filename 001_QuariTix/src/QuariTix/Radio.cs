@@ -435,9 +435,8 @@ namespace QuariTix
 		}
 
 		/// <summary>
-		/// A radio built from an F8 packet is a slave. The constructor counts this packet as one
-		/// poll received, and Update counts it again, so a new slave starts with totalPollsReceived
-		/// at 2.
+		/// A radio built from an F8 packet is a slave. Update counts this packet as one poll
+		/// received, so a new slave starts with totalPollsReceived at 1.
 		/// </summary>
 		public Radio(F8Packet packet, AlertsConfiguration alertsConfiguration) 
 		{
@@ -467,7 +466,6 @@ namespace QuariTix
 			}
 
 			name = "";
-			totalPollsReceived++;
 			loadConfigList();
 			// Passes 0 as the master noise. Update(F8Packet, int) treats 0 as "no master noise",
 			// so outgoing noise and margin stay out of the extremes until a later call supplies a
@@ -4432,7 +4430,7 @@ namespace QuariTix
 					}
 					else 
 					{
-						return "Enabled(" + (int)configTable[LOW_POWER_MODE] + 1 + ")";
+						return "Enabled(" + ((int)configTable[LOW_POWER_MODE] + 1) + ")";
 					}
 				}
 				else 
@@ -4899,7 +4897,7 @@ namespace QuariTix
 						return "Disabled";
 					}
 					else {
-						return "Enabled (" + (int)configTable[DIAGNOSTICS] + 1 + ")";
+						return "Enabled (" + ((int)configTable[DIAGNOSTICS] + 1) + ")";
 					}
 				}
 				else {

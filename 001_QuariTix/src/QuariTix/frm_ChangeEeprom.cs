@@ -848,7 +848,7 @@ namespace QuariTix
 
 					case NETWORK_ID_LOW:
 						// We will display the SUM of the low and high so it makes a bit more sense.
-						for( int i=0; i < 0xFF; i++ ){
+						for( int i=0; i <= 0xFF; i++ ){
 							comboBox_newValue.Items.Add( new ChangeItem( 
 								i + " = NetworkID of: "+ calcNetID( _theRadio.NetworkIDHigh, i),
 								i ));

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
@@ -35,15 +36,16 @@ namespace CommPro.Tests.Diagnostics
 			return new F8Packet(Packet(0xF8, 0x0D, 0x91, signal + 16, 0x25, 0x66, 0x9D, 0, 250, signal + 16, 36, 0, 0, 128, 100, 128, 9, 15, 0x15, 0xE0));
 		}
 
-		// J5, J6, J7, J12: over TCP a bad address is refused in red; then the master and both slaves are
-		// listed with changing values, the weak slave's signal alert reaches the alerts list, and
-		// Disconnect ends the link.
+		// J5, J6, J7, J12: over TCP a bad address is refused in red, and the serial port chosen after it
+		// has Next enabled; then the master and both slaves are listed with changing values, the weak
+		// slave's signal alert reaches the alerts list, and Disconnect ends the link.
 		[Fact]
 		public void TcpConnectListsTheRadiosWithTheWeakSlavesAlertThenDisconnects()
 		{
 			string output = Program.RunInProgramFolder(nameof(TcpSession));
 
 			Assert.Contains("refused: True\n", output);
+			Assert.Contains("next for serial: True\n", output);
 			Assert.Contains("caption: Disconnect\n", output);
 			Assert.Matches(@"radio: 245-1000\|[^|\n]*\|MASTER\|--\|\d+\|--\|--\|1\d\.\d\|", output);
 			Assert.Matches(@"radio: 245-1101\|[^|\n]*\|SLAVE\|\d+\|\d+\|\d+\|\d+\|1\d\.\d\|", output);
@@ -58,10 +60,15 @@ namespace CommPro.Tests.Diagnostics
 			using (RadioOnLoopback sim = new RadioOnLoopback(RadioSim.DiagMode.Serve, int.MaxValue))
 			{
 				bool refused = false;
+				bool nextForSerial = false;
 				frm_Diag form = Open(dialog =>
 				{
 					ConnectTcp(dialog, "300.1.2.3", sim.Port);
 					refused = Find<Panel>(dialog, "panConnectMethod").Visible && Find<TextBox>(dialog, "txtIPAddress").ForeColor == Color.Red;
+					// A key typed into the bad address disables Next; the serial port needs no address.
+					typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<TextBox>(dialog, "txtIPAddress"), new object[] { new KeyEventArgs(Keys.D3) });
+					Find<UltraOptionSet>(dialog, "optConnectionMethod").CheckedIndex = (int)ConnectionMode.Serial;
+					nextForSerial = Find<Button>(dialog, "cmdNext").Enabled;
 					ConnectTcp(dialog, "127.0.0.1", sim.Port);
 				});
 				PumpUntil(() => Row(form, "245-1102") != null && Row(form, "245-1102").Split('|')[3] != "--");
@@ -69,6 +76,7 @@ namespace CommPro.Tests.Diagnostics
 				ListView alerts = Find<ListView>(form, "lvAlerts");
 				PumpUntil(() => alerts.Items.Count > 0);
 				Console.WriteLine("refused: " + refused);
+				Console.WriteLine("next for serial: " + nextForSerial);
 				Console.WriteLine("caption: " + Ui.FindItem(form, "toolConnect").Text);
 				foreach (ListViewItem item in Radios(form).Items)
 					Console.WriteLine("radio: " + Row(form, item.Text));
@@ -182,15 +190,15 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J9: a change whose value the radio has not returned yet, or that frm_ChangeEeprom cannot fill
-		// (Network ID Low erased to 0xFF is not in its list), ends in a message, and no change dialog opens.
+		// J9: a change whose value the radio has not returned yet ends in a message, and no change dialog
+		// opens; once the radio has returned Network ID High 0 and Low erased to 0xFF, the dialog opens
+		// on 255.
 		[Fact]
-		public void AChangeNotReadYetOrThatCannotBeFilledEndsInAMessageWithoutTheDialog()
+		public void AChangeNotReadYetEndsInAMessageAndAnErasedNetworkIdOpensOn255()
 		{
 			string output = Program.RunInProgramFolder(nameof(ChangeANetworkIdNotReadYetThenErased));
 
-			string message = "dialog: Norlavik CommPro\nThe Network ID (Low) of this radio can't be changed yet.\nOK\n";
-			Assert.Equal("not read: " + message + "erased: " + message, output);
+			Assert.Matches(@"^not read: dialog: Norlavik CommPro\nThe Network ID \(Low\) of this radio can't be changed yet\.\nOK\nerased: 255 = NetworkID of: 511\n$", output);
 		}
 
 		public static void ChangeANetworkIdNotReadYetThenErased(string[] args)
@@ -205,9 +213,13 @@ namespace CommPro.Tests.Diagnostics
 				parameter.SelectedItem = parameter.Items.Cast<ChangeItem>().First(i => i.IntValue == frm_ChangeEeprom.NETWORK_ID_LOW);
 				foreach (string text in AnswerDialogs(() => Ui.ClickTool(form, "toolChangeEeprom")))
 					Console.WriteLine("not read: dialog: " + text);
+				((QuariTix.Radio)item.Tag).Update(new F2Packet(Packet(0xF2, 0x25, 0x66, 0x9D, 0x0F, 0x41, 0)));
 				((QuariTix.Radio)item.Tag).Update(new F2Packet(Packet(0xF2, 0x25, 0x66, 0x9D, 0x0F, 0x2E, 0xFF)));
-				foreach (string text in AnswerDialogs(() => Ui.ClickTool(form, "toolChangeEeprom")))
-					Console.WriteLine("erased: dialog: " + text);
+				WithDialogs(() => Ui.ClickTool(form, "toolChangeEeprom"), dialog =>
+				{
+					Console.WriteLine("erased: " + Find<ComboBox>(dialog, "comboBox_newValue").Text);
+					Find<Button>(dialog, "button_cancel").PerformClick();
+				});
 				Close(form);
 			}
 		}
@@ -334,7 +346,8 @@ namespace CommPro.Tests.Diagnostics
 
 		// The parser frames packets by start code and length, drops bad checksums and addresses outside
 		// the accepted ranges, completes an abbreviated F5 address from the master's, decodes the
-		// fields, and writes poll, write and commit requests with their checksums.
+		// fields, writes poll, write and commit requests with their checksums, and reports a link
+		// that the radio closes.
 		[Fact]
 		public void ParserFramesChecksAndDecodesPacketsAndWritesRequests()
 		{
@@ -351,6 +364,8 @@ namespace CommPro.Tests.Diagnostics
 			parser.f2Event += new newF2EventHandler(add);
 			parser.f5Event += new newF5EventHandler(add);
 			parser.f8Event += new newF8EventHandler(add);
+			bool disconnected = false;
+			parser.disconnectedEvent += delegate { disconnected = true; };
 			parser.start();
 			byte[] badChecksum = Packet(0xF2, 0x25, 0x66, 0x38, 0x0D, 0x80, 2);
 			badChecksum[7] ^= 1;
@@ -370,14 +385,18 @@ namespace CommPro.Tests.Diagnostics
 			byte[] requests = new byte[24];
 			for (int n = 0; n < 24; )
 				n += radio.Receive(requests, n, 24 - n, SocketFlags.None);
+			radio.Close();
+			PumpUntil(() => disconnected, 5);
 			parser.shutdown();
 			socket.Close();
-			radio.Close();
+
+			Assert.True(disconnected);
 
 			Assert.Equal(4, packets.Count);
 			F0Packet master = (F0Packet)packets[0];
 			Assert.Equal(new object[] { 2451000, 20, true, 258, 15 }, new object[] { master.address, master.noise, master.pollFlowControl, master.bytesSent, master.firmwareVersion });
 			Assert.Equal(new[] { 2451102, 40 }, new[] { packets[1].address, ((F5Packet)packets[1]).bytesSent });
+			Assert.False(new F5Packet(Packet(0xF5, 0x0F, 0x42, 0x40, 0, 40, 0, 0, 0, 0, 0)).isValidAddress);
 			F8Packet slave = (F8Packet)packets[2];
 			Assert.Equal(new[] { 2451101, 0xD91, 9, 70, 80, 20, 100, 1, 2451102, 60, 258 },
 				new[] { slave.address, slave.eepromAddress, slave.eepromValue, slave.signalAtMaster, slave.signalIn, slave.noiseIn, slave.decodeSuccess,
@@ -404,6 +423,84 @@ namespace CommPro.Tests.Diagnostics
 			Assert.Equal(DiagAlertLogEntry.ALERT_SIGNAL, first[0].AlertType);
 			Assert.Null(again);
 			Assert.Equal("SIGNAL (39) fell below alert level.", radio.LastAlerts.Single().Message);
+		}
+
+		// An enabled low power mode or diagnostics register reads as its mode number, the value plus one.
+		[Fact]
+		public void EnabledRegistersReadAsTheirModeNumbers()
+		{
+			QuariTix.Radio radio = new QuariTix.Radio(2451101, null, new AlertsConfiguration());
+			radio.Update(new F2Packet(Packet(0xF2, 0x25, 0x66, 0x9D, 0x0F, 0x39, 2)));
+			radio.Update(new F2Packet(Packet(0xF2, 0x25, 0x66, 0x9D, 0x0F, 0x3C, 0)));
+
+			Assert.Equal("Enabled(3)", radio.LowPowerModeString);
+			Assert.Equal("Enabled (1)", radio.DiagnosticsString);
+		}
+
+		// J7: the switch that turns all alerts on for new radios is kept through a save and a load.
+		[Fact]
+		public void AllAlertsDefaultIsKeptThroughSaveAndLoad()
+		{
+			AlertsConfiguration saved = new AlertsConfiguration();
+			saved.DefaultAllAlertsEnabled = false;
+			AlertsConfiguration loaded = new AlertsConfiguration();
+
+			Assert.True(loaded.LoadFromString(saved.SaveToString()));
+			Assert.False(loaded.DefaultAllAlertsEnabled);
+		}
+
+		// J8: a log that is never shut down already holds its header and rows.
+		[Fact]
+		public void ALogNeverShutDownHoldsItsRows()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "diag-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			DiagFileLogger logger = new DiagFileLogger(folder, DiagFileLogger.MODE_ALERTS);
+			logger.Log(new DiagAlertLogEntry(2451102, "", "SIGNAL (40) fell below alert level.", DiagAlertLogEntry.ALERT_SIGNAL));
+
+			using (StreamReader reader = new StreamReader(new FileStream(Directory.GetFiles(folder).Single(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+				Assert.Matches(@"^TimeStamp,ID,RadioName,AlertType,AlertMessage\r?\n[^,\n]+,2451102,,SIGNAL,SIGNAL \(40\) fell below alert level\.\r?\n$", reader.ReadToEnd());
+			logger.Shutdown();
+		}
+
+		// J6: a slave's reply before the master is known, and focused polling of a radio not yet
+		// listed, keep the link up; the unlisted radio is asked for its first register.
+		[Fact]
+		public void ASlaveBeforeTheMasterAndAFocusedUnlistedRadioKeepTheLinkUp()
+		{
+			string output = Program.RunInProgramFolder(nameof(SlaveFirstThenFocusOnAnUnlistedRadio));
+
+			Assert.Contains("both replies taken: True\n", output);
+			Assert.Contains("focused request: " + BitConverter.ToString(Packet(0xF8, 0x25, 0x66, 0xFF, 0, 0x0D, 0x80)) + "\n", output);
+		}
+
+		public static void SlaveFirstThenFocusOnAnUnlistedRadio(string[] args)
+		{
+			byte[] focused = null;
+			using (RadioOnLoopback sim = new RadioOnLoopback((stream, count) =>
+			{
+				byte[] reply = SlaveReply(80).rawPacket;
+				stream.Write(reply, 0, reply.Length);
+				stream.Write(reply, 0, reply.Length);
+				byte[] request = new byte[8];
+				while (focused == null)
+				{
+					for (int n = 0; n < 8; )
+						n += stream.Read(request, n, 8 - n);
+					if (request[3] == 0xFF)
+						focused = request;
+				}
+			}, 0))
+			{
+				DiagNetwork network = Network(sim.Port);
+				network.Connect(false);
+				network.Poller.focusRadio = 2451199;
+				network.Poller.focusedPolling = true;
+				PumpUntil(() => network.ResultsMap.Count == 1 && ((QuariTix.Radio)network.ResultsMap[2451101]).TotalPollsReceived >= 2 && focused != null);
+				Console.WriteLine("both replies taken: " + (((QuariTix.Radio)network.ResultsMap[2451101]).TotalPollsReceived >= 2));
+				Console.WriteLine("focused request: " + BitConverter.ToString(focused));
+				Disconnect(network);
+			}
 		}
 
 		// Polls alternate between the VSWR register and the configuration registers; a register is
