@@ -316,7 +316,7 @@ namespace SpectrumAnalyzer
 
 					// Keeps each bar inside the 0..100 Y axis set in the PropBag.
 					if (v > 100)
-						v = 99;
+						v = 100;
 
 					if (v < 0)
 						v = 0;

@@ -67,13 +67,14 @@ namespace SpectrumAnalyzer
 			txt_AverageOverTime.Text = m_AverageOverTime.ToString("0.0");
 			txt_AverageUpdate.Text = m_AverageUpdateRate.ToString("0.0");
 			txt_NoiseTolerance.Text = m_NoiseTolerance.ToString("0");
-			// A stored port of 0 is shown as 1.
+			// A stored port of 0 is shown, and kept, as 1.
 			if (m_ComPort > 0)
 			{
 				txt_ComPort.Text = m_ComPort.ToString();
 			}
 			else
 			{
+				m_ComPort = 1;
 				txt_ComPort.Text = "1";
 			}
 		}
@@ -93,6 +94,11 @@ namespace SpectrumAnalyzer
 			if (m_ComPort > 0)
 			{
 				txt_ComPort.Text = m_ComPort.ToString();
+			}
+			else
+			{
+				m_ComPort = 1;
+				txt_ComPort.Text = "1";
 			}
 		}
 
@@ -163,6 +169,7 @@ namespace SpectrumAnalyzer
 			// cmd_Cancel
 			// 
 			this.cmd_Cancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.cmd_Cancel.CausesValidation = false;
 			this.cmd_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cmd_Cancel.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.cmd_Cancel.Location = new System.Drawing.Point(248, 202);
@@ -445,13 +452,12 @@ namespace SpectrumAnalyzer
 		}
 
 		/// <summary>
-		/// LoadHardDefaults changes the shared options at once. Only Ok writes them to file, and
-		/// Cancel does not bring back the earlier values.
+		/// The defaults fill the fields only; like any edit they reach the shared options when Ok
+		/// is pressed, and Cancel keeps the earlier values.
 		/// </summary>
 		private void cmd_Reset_Click(object sender, System.EventArgs e)
 		{
-			m_Options.LoadHardDefaults();
-			LoadOptions();
+			LoadDefaults();
 			this.Refresh();
 		}
 

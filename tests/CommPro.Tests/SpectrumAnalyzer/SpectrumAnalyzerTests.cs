@@ -192,6 +192,49 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			Console.WriteLine("zones: " + Zones(chart));
 		}
 
+		// J15: Cancel leaves the stored options as they were after Reset, and closes the dialog over a
+		// field that does not validate.
+		[Fact]
+		public void CancelKeepsTheStoredOptionsAfterResetAndClosesOverABadField()
+		{
+			string output = Program.RunInProgramFolder(nameof(ResetOrBadFieldThenCancel));
+
+			Assert.Contains("reset shows: 70\n", output);
+			Assert.Contains("kept: 60\n", output);
+			Assert.Contains("closed over a bad field: True\n", output);
+		}
+
+		public static void ResetOrBadFieldThenCancel(string[] args)
+		{
+			AnalyzerOptions options = new AnalyzerOptions();
+			options.NoiseTolerance = 60;
+			Ui.WithDialogs(() => new frm_Options(options).ShowDialog(), dialog =>
+			{
+				Ui.Find<Button>(dialog, "cmd_Reset").PerformClick();
+				Console.WriteLine("reset shows: " + Ui.Text(dialog, "txt_NoiseTolerance"));
+				Ui.Find<Button>(dialog, "cmd_Cancel").PerformClick();
+			});
+			Console.WriteLine("kept: " + options.NoiseTolerance);
+			Ui.WithDialogs(() => new frm_Options(options).ShowDialog(), dialog =>
+			{
+				TextBox tolerance = Ui.Find<TextBox>(dialog, "txt_NoiseTolerance");
+				tolerance.Focus();
+				tolerance.Text = "abc";
+				// A mouse click on Cancel: the button down moves the focus, which validates the field.
+				Button cancel = Ui.Find<Button>(dialog, "cmd_Cancel");
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+				foreach (int message in new[] { 0x201, 0x202 })
+					wndProc.Invoke(cancel, new object[] { Message.Create(cancel.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)0x00050005) });
+				Ui.Pump(500);
+				Console.WriteLine("closed over a bad field: " + !dialog.Visible);
+				if (dialog.Visible)
+				{
+					tolerance.Text = "70";
+					cancel.PerformClick();
+				}
+			});
+		}
+
 		[Fact]
 		public void TheReportIsAPdfWithTheChartAndTheZoneValues()
 		{
