@@ -21,10 +21,9 @@ namespace SolriLio
 		{
 			get
 			{
-				// GetElementsByTagName never returns null, so with no configInfo element nl[0] is
-				// null and the cast throws a NullReferenceException rather than returning null.
+				// With no configInfo element the list is empty, and null is returned.
 				XmlNodeList nl = _theXml.GetElementsByTagName("configInfo");
-				if(nl != null)
+				if(nl.Count > 0)
 				{
 					return ( (XmlElement)nl[0] ).GetAttribute("configName");
 				}	
@@ -40,7 +39,7 @@ namespace SolriLio
 			get
 			{
 				XmlNodeList nl = _theXml.GetElementsByTagName("configInfo");
-				if(nl != null)
+				if(nl.Count > 0)
 				{
 					return ( (XmlElement)nl[0] ).GetAttribute("shortDescription");
 				}
@@ -56,7 +55,7 @@ namespace SolriLio
 			get
 			{
 				XmlNodeList nl = _theXml.GetElementsByTagName("configInfo");
-				if(nl != null)
+				if(nl.Count > 0)
 				{
 					// Only the first child is checked, so a comment or whitespace node before
 					// longDescription makes this return null.
@@ -109,7 +108,7 @@ namespace SolriLio
 			}
 
 			//The template needs a valid name
-			if(this.Name.Length < 1)
+			if(String.IsNullOrEmpty(this.Name))
 			{
 				_valid = false;
 			}

@@ -181,9 +181,7 @@ namespace SolriLio
 		// This method is called automatically during schema validation
 		private void validationCallBack(object sender, System.Xml.Schema.ValidationEventArgs args)
 		{
-			// Once any validation error sets this flag it is never reset, so every later isValid
-			// call returns false, and so do all getters guarded by it, even if the document is
-			// corrected.
+			// isValid sets the flag again before each run, so an error counts for that run only.
 			_isValidXml = false;
 			_validationError = args.Message;
 		}
@@ -212,9 +210,8 @@ namespace SolriLio
 					new System.Xml.Schema.ValidationEventHandler(validationCallBack);
 
 				// Loop until Reader has read all nodes
+				_isValidXml = true;
 				while (xmlValidatingReader.Read()) { }
-				// Returns the shared flag rather than a per-run result, so a failure seen in an
-				// earlier run still makes this run report invalid.
 				return _isValidXml;
 			}
 			catch (System.Exception)
@@ -247,8 +244,7 @@ namespace SolriLio
 		{
 			get
 			{
-				// The document is only handed out while it still validates. After a validation
-				// error this returns null from then on.
+				// The document is only handed out while it validates; otherwise this returns null.
 				if(isValid())
 					return _theXml;
 				else
@@ -404,17 +400,16 @@ namespace SolriLio
 						// When the first child of configInfo is not named longDescription, the
 						// value is silently dropped.
 						if (infoNodes[0].FirstChild.Name == "longDescription")
-							infoNodes[0].FirstChild.Value = value;
+							infoNodes[0].FirstChild.InnerText = value;
 						else
 							return;
 					}
 					else
 					{
-						// This creates a text node and ignores the "longDescription" name passed
-						// to it. The getter looks for a first child named "longDescription", so
-						// once text is appended this way the getter will not find it.
-						XmlNode newNode = _theXml.CreateNode(XmlNodeType.Text, "longDescription", null);
-						newNode.Value = value;
+						// The text goes into a longDescription element, the first child the getter
+						// reads.
+						XmlNode newNode = _theXml.CreateNode(XmlNodeType.Element, "longDescription", null);
+						newNode.InnerText = value;
 						infoNodes[0].AppendChild(newNode);
 					}
 				}
@@ -745,10 +740,9 @@ namespace SolriLio
 		{
 			get
 			{
-				// This returns every child node, not just the configValue elements. A comment or
-				// text node here makes the cast below throw an InvalidCastException, which the try
-				// block does not catch.
-				XmlNodeList configNodes = _theXml.GetElementsByTagName("configValues")[0].ChildNodes;
+				// Only the configValue elements are read, so a comment or text node among them is
+				// passed over.
+				XmlNodeList configNodes = _theXml.GetElementsByTagName("configValues")[0].SelectNodes("configValue");
 				// Having no values gives null rather than an empty array, so callers must check
 				// for null.
 				if (configNodes.Count == 0)

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using QuaviMex;
 using RadioSim;
+using SolriLio;
 using Xunit;
 
 namespace CommPro.Tests.Configurator
@@ -117,6 +119,44 @@ namespace CommPro.Tests.Configurator
 			foreach (string text in Ui.AnswerDialogs(() => form = Start(other)))
 				Console.WriteLine("dialog: " + text);
 			Console.WriteLine("rejected:" + Settings(form));
+		}
+
+		// J21: a configuration keeps its long description through two sets, validates again once a
+		// fault in it is put right, and reads its values past a comment; a template with no
+		// configInfo is invalid.
+		[Fact]
+		public void ConfigurationsKeepTheLongDescriptionRevalidateAndReadPastAComment()
+		{
+			string output = Program.RunInProgramFolder(nameof(ConfigurationRules));
+
+			Assert.Equal("long description: first, second, valid True\nvalid without a serial, then with it: False True\n"
+				+ "values past a comment: 12 13\ntemplate without configInfo valid: False\n", output);
+		}
+
+		public static void ConfigurationRules(string[] args)
+		{
+			RadioXmlConfiguration config = new RadioXmlConfiguration(RadioXmlConfiguration.RadioXmlConfigurationConfigType.USERCONFIG,
+				RadioXmlConfiguration.RadioXmlConfigurationRadioType.DIO, "662-316", "9160b2");
+			config.TemplateLongDescription = "first";
+			string first = config.TemplateLongDescription;
+			config.TemplateLongDescription = "second";
+			Console.WriteLine("long description: " + first + ", " + config.TemplateLongDescription + ", valid " + config.Valid);
+
+			XmlDocument doc = config.XmlDocument;
+			XmlElement radio = (XmlElement)doc.GetElementsByTagName("radio")[0];
+			radio.RemoveAttribute("serialNumber");
+			bool withoutSerial = config.Valid;
+			radio.SetAttribute("serialNumber", "662-316");
+			Console.WriteLine("valid without a serial, then with it: " + withoutSerial + " " + config.Valid);
+
+			config.AddConfigValue(12, 5);
+			doc.GetElementsByTagName("configValues")[0].AppendChild(doc.CreateComment("bench copy"));
+			config.AddConfigValue(13, 4);
+			Console.WriteLine("values past a comment: " + string.Join(" ", config.ConfigValues.Select(v => v.Address)));
+
+			XmlDocument template = new XmlDocument();
+			template.LoadXml("<solriLio><config configType=\"template\" radioType=\"DIO\" /><configValues><configValue address=\"12\" value=\"5\" /></configValues></solriLio>");
+			Console.WriteLine("template without configInfo valid: " + new ConfigTemplate(template).Valid);
 		}
 
 		[Fact]
