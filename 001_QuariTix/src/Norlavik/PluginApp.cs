@@ -31,10 +31,10 @@ namespace Norlavik
             }
             catch (Exception ex)
             {
-                // Reads ex.TargetSite, which can be null when the method that threw is unknown, so
-                // this message line could itself throw.
+                // ex.TargetSite is null when the method that threw is unknown; the message then
+                // names no method.
                 MsgBox.Show(mdiform, "There was an error attempting to start the Diagnostics application.  Please contact Norlavik for support.\nError: "
-                    + ex.TargetSite.Name + " - " + ex.Message, "Norlavik CommPro");
+                    + (ex.TargetSite != null ? ex.TargetSite.Name : "") + " - " + ex.Message, "Norlavik CommPro");
                 return false;
             }
         }

@@ -31,7 +31,7 @@ namespace Norlavik
 			catch (Exception err)
 			{
 				CodeProject.Dialog.MsgBox.Show(mdiform, "There was an error attempting to start the Spectrum Analyzer application.  Please contact Norlavik for support.\nError: " +
-					err.TargetSite.Name + " - " + err.Message);
+					(err.TargetSite != null ? err.TargetSite.Name : "") + " - " + err.Message);
 				return false;
 			}			
 		}

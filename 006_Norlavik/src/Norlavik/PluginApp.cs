@@ -28,7 +28,7 @@ namespace Norlavik
 			}
 			catch (Exception ex)
 			{
-				CodeProject.Dialog.MsgBox.Show(mdiform, "There was an error attempting to start the Configurator application.  Please contact Norlavik for support.\nError: " + ex.TargetSite.Name + " - " + ex.Message);
+				CodeProject.Dialog.MsgBox.Show(mdiform, "There was an error attempting to start the Configurator application.  Please contact Norlavik for support.\nError: " + (ex.TargetSite != null ? ex.TargetSite.Name : "") + " - " + ex.Message);
 				return false;
 			}
 		}

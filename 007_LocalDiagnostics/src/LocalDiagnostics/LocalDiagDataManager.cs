@@ -119,6 +119,10 @@ namespace LocalDiagnostics
 			int _totalVSWR = 0;
 			int _totalCurrent = 0;
 
+			// Before any packet the averages keep the values clearData gave them.
+			if (_signalDataL.Count == 0)
+				return;
+
 			for (int i = 0; i < _signalDataL.Count; i++)
 			{
 				_totalSignal += (int)_signalDataL.GetByIndex(i);

@@ -104,8 +104,8 @@ namespace LocalDiagnostics {
 				}
 			} else if (mode == MODE_SOCKET){
 				if(theSocket != null){
-					if(theSocket.Connected) 
-						theSocket.Close();
+					// Closed also after the link failed or the radio closed it.
+					theSocket.Close();
 					theSocket = null;
 				}
 			}
@@ -159,12 +159,14 @@ namespace LocalDiagnostics {
 						}
 					} else if (mode == MODE_SOCKET){
 						bytesInBuffer = 0;
-						// Receive returning 0 is treated as "no data yet", and the loop retries
-						// after 20 ms.
 						while(bytesInBuffer == 0){
 							
 							try{
 								bytesInBuffer = theSocket.Receive(streamBuffer);							
+								// Receive blocks until data arrives, so zero bytes means the radio
+								// closed the connection: it ends the link as an error does.
+								if(bytesInBuffer == 0)
+									throw new System.IO.EndOfStreamException();
 							} catch (Exception){
 								connected = false;
 								if(disconnectedHandler != null){

@@ -541,6 +541,8 @@ namespace LocalDiagnostics
 
 				catch (Exception)
 				{
+					// The port is not left open at the wake-up baud rate.
+					_port.Enabled	= false;
 					_connected = false;
 					return false;
 				}
@@ -556,11 +558,14 @@ namespace LocalDiagnostics
 
 					_socket = new Socket(iPEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 					_socket.Connect(iPEndPoint);
+					_connected = true;
 					return true;
 				}
 
 				catch (Exception)
 				{
+					if (_socket != null)
+						_socket.Close();
 					_socket = null;
 					return false;
 				}

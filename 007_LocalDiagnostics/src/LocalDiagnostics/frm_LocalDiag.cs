@@ -831,6 +831,8 @@ namespace LocalDiagnostics {
 
                 _connected = true;
 
+            } else {
+                f.Dispose();
             }
         }
 

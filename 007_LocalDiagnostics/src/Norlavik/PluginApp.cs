@@ -23,9 +23,8 @@ namespace Norlavik
 				m_frmLocalDiag = new LocalDiagnostics.frm_LocalDiag(mdiform);		
 				return true;
 			}catch(System.Exception ex){
-				// TargetSite can be null for some exceptions, which would throw inside this
-				// handler.
-				CodeProject.Dialog.MsgBox.Show(mdiform, "There was an error attempting to start the Local Diagnostics application.  Please contact Norlavik for support.\nError: " + ex.TargetSite.Name + " - " + ex.Message);
+				// TargetSite can be null for some exceptions; the message then names no method.
+				CodeProject.Dialog.MsgBox.Show(mdiform, "There was an error attempting to start the Local Diagnostics application.  Please contact Norlavik for support.\nError: " + (ex.TargetSite != null ? ex.TargetSite.Name : "") + " - " + ex.Message);
 				return false;
 			}
 		}

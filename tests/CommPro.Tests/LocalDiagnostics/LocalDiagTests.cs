@@ -60,22 +60,25 @@ namespace CommPro.Tests.LocalDiagnostics
 			main.Close();
 		}
 
-		// J24, J25: over TCP, an empty address is refused in red; then the chart and the averages fill.
+		// J24, J25: over TCP, an empty address is refused in red; then the dialog reports the link, and the
+		// chart and the averages fill.
 		[Fact]
 		public void TcpConnectRefusesAnEmptyAddressThenFillsTheChartAndAverages()
 		{
 			using (RadioOnLoopback radio = new RadioOnLoopback(RadioSim.LocalMode.Serve, int.MaxValue))
 			{
-				bool refused = false;
+				bool refused = false, connected = false;
 				frm_LocalDiag form = Open(dialog =>
 				{
 					ConnectTcp(dialog, "", radio.Port);
 					refused = Find<Panel>(dialog, "panConnectMethod").Visible && Find<TextBox>(dialog, "txtIPAddress").ForeColor == Color.Red;
 					ConnectTcp(dialog, "127.0.0.1", radio.Port);
+					connected = ((frmConnect)dialog).Connected;
 				});
 				PumpUntil(() => Packets(form) >= 240);
 
 				Assert.True(refused);
+				Assert.True(connected);
 				Assert.Equal("Connected: 127.0.0.1:" + radio.Port, Text(form, "labStatusLeft"));
 				ChartDataSeries signal = Find<C1Chart>(form, "c1Chart1").ChartGroups[0].ChartData.SeriesList[0];
 				Assert.Equal(112, ChartValues(signal.Y).Length);
@@ -185,9 +188,10 @@ namespace CommPro.Tests.LocalDiagnostics
 			}
 		}
 
-		// A frame whose checksum (XOR of bytes 1-7) does not match is dropped; the next one is read.
+		// A frame whose checksum (XOR of bytes 1-7) does not match is dropped; the next one is read. A
+		// link that the radio closes is reported as lost.
 		[Fact]
-		public void ParserDropsAFrameWithABadChecksumAndDecodesTheOthers()
+		public void ParserDropsAFrameWithABadChecksumDecodesTheOthersAndReportsAClosedLink()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
@@ -196,16 +200,18 @@ namespace CommPro.Tests.LocalDiagnostics
 			List<LocalDiagPacket> packets = new List<LocalDiagPacket>();
 			LocalDiagParser parser = new LocalDiagParser(false, socket);
 			parser.newPacketEvent += (s, e) => { lock (packets) packets.Add(e.Packet); };
+			ManualResetEvent closed = new ManualResetEvent(false);
+			parser.disconnectedEvent += (s, e) => closed.Set();
 			parser.start();
 			byte[] bad = Frame(6, 90, 50, 0, 0);
 			bad[8] ^= 1;
 			using (Socket radio = listener.AcceptSocket())
-			{
 				radio.Send(Frame(5, 100, 60, 51, 255).Concat(bad).Concat(Frame(7, 95, 55, 0, 0)).ToArray());
-				Thread.Sleep(500);
-				parser.shutdown();
-			}
 			listener.Stop();
+			bool reported = closed.WaitOne(5000);
+			parser.shutdown();
+
+			Assert.True(reported);
 
 			Assert.Equal(new[] { 5, 7 }, packets.Select(p => p.frequencyNumber));
 			LocalDiagPacket first = packets[0];
@@ -236,10 +242,13 @@ namespace CommPro.Tests.LocalDiagnostics
 		}
 
 		// Averages take each channel's latest reading; a signal of 0 counts as -160 dBm; SNR = signal - noise.
+		// Before any packet they keep their starting values.
 		[Fact]
 		public void AveragesUseEachChannelsLatestReading()
 		{
 			LocalDiagDataManager manager = new LocalDiagDataManager(false);
+			manager.update();
+			Assert.Equal(LocalDiagDataManager.MIN_SIGNAL, manager.AverageSignal);
 			manager.addPacket(Packet(1, 100, 60, 51, 255));
 			manager.addPacket(Packet(1, 110, 70, 0, 0));
 			manager.addPacket(Packet(2, 100, 0, 102, 0));
