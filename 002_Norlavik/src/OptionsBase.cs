@@ -78,9 +78,16 @@ namespace Norlavik
 			{
 				XmlElement optElement=theDoc.CreateElement("Option");
 				optElement.SetAttribute("Key", myEnumerator.Key.ToString());
-				// The value is assigned as InnerXml, not InnerText, so it must already be
-				// well-formed XML markup or text; a bare '<' or '&' makes this throw.
-				optElement.InnerXml=myEnumerator.Value.ToString();
+				// A value that is markup, such as a persisted object, is stored as markup; any
+				// other, such as text with a bare '<' or '&', is stored as text.
+				try
+				{
+					optElement.InnerXml=myEnumerator.Value.ToString();
+				}
+				catch (XmlException)
+				{
+					optElement.InnerText=myEnumerator.Value.ToString();
+				}
 				optionsElement.AppendChild(optElement);
 			}
 
@@ -111,7 +118,8 @@ namespace Norlavik
 						if(optionElement.HasAttribute("Key"))
 						{
 							optionKey = optionElement.GetAttribute("Key");
-							optionValue = optionElement.InnerXml;
+							// An option with an element inside holds markup; any other holds text.
+							optionValue = optionElement.SelectSingleNode("*") != null ? optionElement.InnerXml : optionElement.InnerText;
 							m_options[optionKey]=optionValue;
 						}
 					}

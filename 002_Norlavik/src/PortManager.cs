@@ -34,8 +34,8 @@ namespace Norlavik
 		}
 
 		/// <summary>
-		/// The finalizer repeats the Dispose steps and then blocks the finalizer thread for a
-		/// second.
+		/// For a PortManager never disposed, the finalizer repeats the Dispose steps and then
+		/// blocks the finalizer thread for a second.
 		/// </summary>
 		~PortManager()
 		{
@@ -59,6 +59,8 @@ namespace Norlavik
 				if(m_port.Enabled)
 					m_port.Enabled=false;
 				m_port.Dispose();
+				// The port is released, so the finalizer has nothing left to do.
+				GC.SuppressFinalize(this);
 			}
 			catch(Exception ex) 
 			{

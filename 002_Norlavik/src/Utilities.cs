@@ -16,8 +16,8 @@ namespace Norlavik
 		}
 
 		/// <summary>
-		/// Returns 0 when the report was saved and opened, 1 when the dialog was cancelled or both
-		/// attempts failed.
+		/// Returns 0 when the report was saved and opened, or saved with no viewer to open it; 1
+		/// when the dialog was cancelled or the stamped retry of a failed save failed.
 		/// </summary>
 		public static int SaveAndViewReport(string defaultFilename, C1PdfDocument pdfDoc)
 		{
@@ -30,13 +30,21 @@ namespace Norlavik
 			if (DlgBox.ShowDialog(dlg) == System.Windows.Forms.DialogResult.OK)
 			{
 				string fileName=dlg.FileName;
+				bool saved = false;
 				try
 				{
 					pdfDoc.Save(fileName);
+					saved = true;
 					System.Diagnostics.Process.Start(fileName);
 				}
 				catch (Exception)
 				{
+					// A report that was saved is not saved again when only the viewer failed.
+					if (saved)
+					{
+						MsgBox.Show("Norlavik CommPro requires Adobe Acrobat to view/print reports.  Please visit www.adobe.com to download and install the free Acrobat Reader at your convenience.","Norlavik CommPro");
+						return 0;
+					}
 					// The retry inserts the current tick count before the extension, e.g.
 					// C:\r\out.pdf becomes C:\r\out [638...].pdf. A dot that lies before the last
 					// backslash belongs to a folder, so the stamp goes at the end of the name

@@ -85,17 +85,24 @@ namespace Norlavik
 				}
 				catch (Exception)
 				{
-					// Every zip failure is reported with this same message and is not rethrown, so
-					// the caller cannot tell the save failed.
+					// Every zip failure is reported with this same message and then reaches the
+					// caller, as a failure of a plain save does.
 					MsgBox.Show("Could not save the file.  The file is currently being used by another process.  Please save the file with a different file name.", "Norlavik CommPro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					throw;
 				}
 			}
 			else 
 			{
-				// Unlike the zip branch, write failures here propagate to the caller.
+				// Write failures here propagate to the caller; the file is closed either way.
 				XmlTextWriter xml = new XmlTextWriter(filename,System.Text.Encoding.UTF8);
-				doc.WriteTo(xml);
-				xml.Close();
+				try
+				{
+					doc.WriteTo(xml);
+				}
+				finally
+				{
+					xml.Close();
+				}
 			}
 		}
 
@@ -137,12 +144,21 @@ namespace Norlavik
 				}
 				// Only the first entry is read. With no entries the document stays empty,
 				// DocumentElement is null, and the result depends on how the persister handles
-				// null.
-				if(file.Entries.Count>0) 
+				// null. The archive and the entry's reader are closed also when it does not parse.
+				try
 				{
-					doc.Load(file.Entries[0].OpenReader());
+					if(file.Entries.Count>0) 
+					{
+						using(System.IO.Stream entry = file.Entries[0].OpenReader())
+						{
+							doc.Load(entry);
+						}
+					}
 				}
-				file.Close();
+				finally
+				{
+					file.Close();
+				}
 				file=null;
 			}
 			else 

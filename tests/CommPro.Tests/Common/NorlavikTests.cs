@@ -28,6 +28,8 @@ namespace CommPro.Tests.Common
 			Options saved = new Options();
 			saved["ComPort"] = "3";
 			saved["Tolerance"] = "60";
+			saved["LogPath"] = "R&D <logs>";
+			saved["Network"] = "<Radio ID=\"2451101\" />";
 			string file = TempFile("Settings.xml");
 			saved.SaveToFile(file, false, null);
 
@@ -35,6 +37,8 @@ namespace CommPro.Tests.Common
 			Assert.True(loaded.LoadFromFile(file, false, null));
 			Assert.Equal("3", loaded["ComPort"]);
 			Assert.Equal("60", loaded["Tolerance"]);
+			Assert.Equal("R&D <logs>", loaded["LogPath"]);
+			Assert.Equal("<Radio ID=\"2451101\" />", loaded["Network"]);
 
 			Options fromString = new Options();
 			Assert.True(fromString.LoadFromString(saved.SaveToString()));

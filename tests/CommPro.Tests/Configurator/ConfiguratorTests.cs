@@ -197,9 +197,7 @@ namespace CommPro.Tests.Configurator
 			File.Delete(file);
 			Click(form, "toolDocument", file);
 			Console.WriteLine("pdf: " + File.ReadAllText(file).Substring(0, 4));
-			// With no PDF viewer here the report is saved a second time under a stamped name.
-			foreach (string saved in Directory.GetFiles(Path.GetTempPath(), "dio-test*.pdf"))
-				File.Delete(saved);
+			File.Delete(file);
 		}
 
 		[Fact]

@@ -256,9 +256,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			images.RedirectStandardOutput = true;
 			// The logo and the chart, each with its alpha mask.
 			int count = Process.Start(images).StandardOutput.ReadToEnd().Split('\n').Count(l => l.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).ElementAtOrDefault(2) == "image");
-			// The viewer cannot be started here, so the report was saved a second time with a stamp.
-			foreach (string saved in Directory.GetFiles(Path.GetTempPath(), Path.GetFileNameWithoutExtension(file) + "*"))
-				File.Delete(saved);
+			File.Delete(file);
 			Assert.Equal(2, count);
 		}
 
