@@ -461,7 +461,8 @@ namespace DorneRix
 			string ext = filename.Substring(extIndex + 1).ToLower();
 
 			bool loaded = false;
-			for(int i = 0; i < m_PluginApps.Count; i++)
+			// The first plugin that starts with the file ends the search.
+			for(int i = 0; i < m_PluginApps.Count && !loaded; i++)
 			{
 				IPluginApp plApp = (IPluginApp)m_PluginApps[i];
 				string[] plExts = plApp.GetFileExtensions;
@@ -740,8 +741,12 @@ namespace DorneRix
 				m_CurrentApp = plugin;
 				if(m_CurrentApp != null)
 				{
-					// A null file list starts the plugin without opening a file.
-					m_CurrentApp.StartApplication(this, null);
+					// A null file list starts the plugin without opening a file. A plugin that
+					// fails to start is not kept as the current one.
+					if(!m_CurrentApp.StartApplication(this, null))
+					{
+						m_CurrentApp = null;
+					}
 				}
 			}
 		}
