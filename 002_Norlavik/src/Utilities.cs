@@ -21,6 +21,7 @@ namespace Norlavik
 		/// </summary>
 		public static int SaveAndViewReport(string defaultFilename, C1PdfDocument pdfDoc)
 		{
+			const string viewerMissing = "Norlavik CommPro requires Adobe Acrobat to view/print reports.  Please visit www.adobe.com to download and install the free Acrobat Reader at your convenience.";
 			SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog();
 			dlg.FileName = defaultFilename;
 			dlg.Title = "Select Filename and Path";
@@ -42,7 +43,7 @@ namespace Norlavik
 					// A report that was saved is not saved again when only the viewer failed.
 					if (saved)
 					{
-						MsgBox.Show("Norlavik CommPro requires Adobe Acrobat to view/print reports.  Please visit www.adobe.com to download and install the free Acrobat Reader at your convenience.","Norlavik CommPro");
+						MsgBox.Show(viewerMissing,"Norlavik CommPro");
 						return 0;
 					}
 					// The retry inserts the current tick count before the extension, e.g.
@@ -61,7 +62,7 @@ namespace Norlavik
 					catch (Exception)
 					{
 						// A failure of either the save or the viewer launch reaches this message.
-						MsgBox.Show("Norlavik CommPro requires Adobe Acrobat to view/print reports.  Please visit www.adobe.com to download and install the free Acrobat Reader at your convenience.","Norlavik CommPro");
+						MsgBox.Show(viewerMissing,"Norlavik CommPro");
 						return 1;
 					}
 				}
