@@ -711,7 +711,7 @@ namespace QuariTix
 				&& inNoiseAlertEnabled
 				&& _allAlertsEnabled) 
 			{
-				newInNoiseAlert = new DiagAlertLogEntry(id, name, "NOISE at " + inNoise + " rose above alert level.", 2);
+				newInNoiseAlert = new DiagAlertLogEntry(id, name, "NOISE at " + inNoise + " rose above alert level.", DiagAlertLogEntry.ALERT_NOISE);
 				alertLogAdd(newInNoiseAlert);
 				_lastInNoiseAlert = newInNoiseAlert;
 				inNoiseAlertTriggered = true;
@@ -736,7 +736,7 @@ namespace QuariTix
 				&& voltageAlertEnabled
 				&& _allAlertsEnabled)
 			{
-				newVoltageAlert = new DiagAlertLogEntry(id, name, "VOLTAGE (" + voltage.ToString(".0") + "V) fell below alert level.", 5);
+				newVoltageAlert = new DiagAlertLogEntry(id, name, "VOLTAGE (" + voltage.ToString(".0") + "V) fell below alert level.", DiagAlertLogEntry.ALERT_VOLTAGE);
 				alertLogAdd(newVoltageAlert);
 				_lastVoltageAlert = newVoltageAlert;
 				voltageAlertTriggered = true;
@@ -802,7 +802,7 @@ namespace QuariTix
 						&& vswrAlertEnabled
 						&& _allAlertsEnabled) 
 					{
-						alertEntry = new DiagAlertLogEntry(id, name, "VSWR (" + vswr + ") rose above alert level.", 6);
+						alertEntry = new DiagAlertLogEntry(id, name, "VSWR (" + vswr + ") rose above alert level.", DiagAlertLogEntry.ALERT_VSWR);
 						alertLogAdd(alertEntry);
 						_lastVswrAlert = alertEntry;
 						vswrAlertTriggered = true;
@@ -938,7 +938,7 @@ namespace QuariTix
 							&& vswrAlertEnabled
 							&& _allAlertsEnabled) 
 						{
-							alertEntry = new DiagAlertLogEntry(id, name, "VSWR (" + vswr + ") rose above alert level.", 6);
+							alertEntry = new DiagAlertLogEntry(id, name, "VSWR (" + vswr + ") rose above alert level.", DiagAlertLogEntry.ALERT_VSWR);
 							alertLogAdd(alertEntry);
 							_lastVswrAlert = alertEntry;
 							vswrAlertTriggered = true;
@@ -965,7 +965,7 @@ namespace QuariTix
 					&& inSignalAlertEnabled
 					&& _allAlertsEnabled) 
 				{
-					newInSignalAlert = new DiagAlertLogEntry(id, name, "SIGNAL (" + inSignal + ") fell below alert level.", 1);
+					newInSignalAlert = new DiagAlertLogEntry(id, name, "SIGNAL (" + inSignal + ") fell below alert level.", DiagAlertLogEntry.ALERT_SIGNAL);
 					alertLogAdd(newInSignalAlert);
 					_lastInSignalAlert = newInSignalAlert;
 					inSignalAlertTriggered = true;
@@ -992,7 +992,7 @@ namespace QuariTix
 					&& inNoiseAlertEnabled
 					&& _allAlertsEnabled) 
 				{
-					newInNoiseAlert = new DiagAlertLogEntry(id, name, "NOISE (" + inNoise + ") rose above alert level.", 2);
+					newInNoiseAlert = new DiagAlertLogEntry(id, name, "NOISE (" + inNoise + ") rose above alert level.", DiagAlertLogEntry.ALERT_NOISE);
 					alertLogAdd(newInNoiseAlert);
 					_lastInNoiseAlert = newInNoiseAlert;
 					inNoiseAlertTriggered = true;
@@ -1017,7 +1017,7 @@ namespace QuariTix
 					&& inMarginAlertEnabled
 					&& _allAlertsEnabled) 
 				{
-					newInMarginAlert = new DiagAlertLogEntry(id, name, "MARGIN (" + inMargin + ") fell below alert level.", 3);
+					newInMarginAlert = new DiagAlertLogEntry(id, name, "MARGIN (" + inMargin + ") fell below alert level.", DiagAlertLogEntry.ALERT_MARGIN);
 					alertLogAdd(newInMarginAlert);
 					_lastInMarginAlert = newInMarginAlert;
 					inMarginAlertTriggered = true;
@@ -1079,7 +1079,7 @@ namespace QuariTix
 					&& voltageAlertEnabled
 					&& _allAlertsEnabled)
 				{
-					newVoltageAlert = new DiagAlertLogEntry(id, name, "VOLTAGE (" + voltage.ToString(".0") + "V) fell below alert level.", 5);
+					newVoltageAlert = new DiagAlertLogEntry(id, name, "VOLTAGE (" + voltage.ToString(".0") + "V) fell below alert level.", DiagAlertLogEntry.ALERT_VOLTAGE);
 					alertLogAdd(newVoltageAlert);
 					_lastVoltageAlert = newVoltageAlert;
 					voltageAlertTriggered = true;
@@ -1117,7 +1117,7 @@ namespace QuariTix
 					&& decodeAlertEnabled
 					&& _allAlertsEnabled) 
 				{
-					decodeAlertEntry = new DiagAlertLogEntry(id, name, "DECODE (" + decodeSuccess + "%) fell below alert level.", 7);
+					decodeAlertEntry = new DiagAlertLogEntry(id, name, "DECODE (" + decodeSuccess + "%) fell below alert level.", DiagAlertLogEntry.ALERT_DECODE);
 					alertLogAdd(decodeAlertEntry);
 					_lastDecodeAlert = decodeAlertEntry;
 					decodeAlertTriggered = true;
@@ -3211,7 +3211,7 @@ namespace QuariTix
 				Console.WriteLine("Response Alert was triggered for ID: {0} with TimeSpan of: {1}", id, DateTime.Now.Subtract(lastResponse).TotalSeconds);
 
 				DiagAlertLogEntry alertEntry = new DiagAlertLogEntry(id, name, "Time since last RESPONSE exceeded alert level of (" 
-					+ _alertsConfiguration.ResponseMaxAlertLevel + " seconds).", 4);
+					+ _alertsConfiguration.ResponseMaxAlertLevel + " seconds).", DiagAlertLogEntry.ALERT_RESPONSE);
 				alertLogAdd(alertEntry);
 				_lastResponseAlert = alertEntry;
 				responseAlertTriggered = true;
