@@ -492,7 +492,7 @@ namespace QuariTix
 
 						// The value on the MINI is different than the value on the
 						// INFINITY or FLEX
-						if( _theRadio.RadioType == 2 ) 
+						if( _theRadio.RadioType == Radio.RADIO_TYPE_HT900 ) 
 						{
 							comboBox_newValue.Items.Add( new ChangeItem("2400 Baud", 1152) );
 							comboBox_newValue.Items.Add( new ChangeItem("4800 Baud", 576) );
@@ -907,7 +907,7 @@ namespace QuariTix
 					val <<= 4;
 					val += (byte)(((ChangeItem)comboBox_newValue2a.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xF3E, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.SUBNET_ID, val);
 					break;
 				
 				case BAUD_RATE_HIGH:
@@ -922,14 +922,14 @@ namespace QuariTix
 					// Both bytes go in one queue, high byte first, so a single change writes the
 					// whole divisor. BAUD_RATE_HIGH and BAUD_RATE_LOW therefore build the same
 					// queue.
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD94, highByte);
-					changeQueue[1] = new ChangeQueueItem(_id, 0xD81, lowByte);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.BAUD_RATE_HIGH, highByte);
+					changeQueue[1] = new ChangeQueueItem(_id, Radio.BAUD_RATE_LOW, lowByte);
 					break;
 				
 				case RS232_MODE:
 					val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD95, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.RS232_MODE, val);
 					break;
 				
 				case SERIAL_INTERFACE:
@@ -964,43 +964,43 @@ namespace QuariTix
 						val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					}
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD8B, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.XMIT_POWER, val);
 					break;
 
 				case RETRY_TIMEOUT:
 					val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD82, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.RETRY_TIMEOUT, val);
 					break;
 
 				case RETRY_ODDS:
 					val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD91, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.RETRY_ODDS, val);
 					break;
 
 				case MAX_SLAVE_RETRY:
 					val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD90, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.MAX_SLAVE_RETRY, val);
 					break;
 
 				case SLAVE_REPEATER:
 					val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xF3A, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.SLAVE_REPEATER, val);
 					break;
 
 				case MODEM_MODE:
 					val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD80, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.MODEM_MODE, val);
 					break;
 
 				case MASTER_PACKET_REPEAT:
 					val = (byte)(((ChangeItem)comboBox_newValue.SelectedItem).IntValue);
 					changeQueue = new ChangeQueueItem[1];
-					changeQueue[0] = new ChangeQueueItem(_id, 0xD8F, val);
+					changeQueue[0] = new ChangeQueueItem(_id, Radio.MASTER_PACKET_REPEAT, val);
 					break;
 
 				case HIGH_NOISE:
@@ -1218,19 +1218,19 @@ namespace QuariTix
 				// showing the last result.
 				switch( _changer.State )
 				{
-					case 0:
+					case EepromChanger.STATE_INITIAL:
 						break;
 
 				
-					case 45:
+					case EepromChanger.STATE_FINAL_SUCCESS:
 						_state = STATUS_CHANGE_SUCCESS;
 						break;
 
-					case 50:
+					case EepromChanger.STATE_FINAL_FAIL:
 						_state = STATUS_CHANGE_FAIL;
 						break;
 
-					case 70:
+					case EepromChanger.STATE_CHANGE_PENDING:
 						_state = STATUS_CHANGE_STARTED;
 						break;
 				}
