@@ -163,13 +163,9 @@ namespace QuariTix
 		{
 			get
 			{
-				double f ;
-
 				// The round-trip word follows the last six-byte repeater record; with 2 repeaters
 				// it is read from bytes 30 and 31.
-				f = ((5632.0 - ((double)thePacket[18 + thePacket[7] *6] * 256.0 + (double)thePacket[19 + thePacket[7] *6] )) * 69.44444 / 512.0* 300.0) ;
-
-				return f ;
+				return ((5632.0 - ((double)thePacket[18 + thePacket[7] *6] * 256.0 + (double)thePacket[19 + thePacket[7] *6] )) * 69.44444 / 512.0* 300.0) ;
 			}
 		}
 
