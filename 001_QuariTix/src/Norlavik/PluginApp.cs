@@ -72,10 +72,10 @@ namespace Norlavik
         {
             get
             {
-                System.Reflection.Assembly m_App = System.Reflection.Assembly.GetExecutingAssembly();
+                System.Reflection.Assembly thisAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 // The resource name must match the embedded file name exactly; a missing resource
                 // yields a null stream and Image.FromStream fails.
-                Image iconImage = Image.FromStream(m_App.GetManifestResourceStream("Diagnostics.Diagnostics.png"));
+                Image iconImage = Image.FromStream(thisAssembly.GetManifestResourceStream("Diagnostics.Diagnostics.png"));
 
                 return iconImage;
             }
