@@ -148,7 +148,7 @@ namespace QuariTix
 							}
 							else
 							{
-								theParser.sendF8Packet(radioList[i], 0xd80);
+								theParser.sendF8Packet(radioList[i], Radio.MODEM_MODE);
 								if(debug){Console.WriteLine("Not in Poll List -Polling: {0}  with EEPROM: 0xd80", radioList[i]);}
 							}
 							
@@ -159,7 +159,7 @@ namespace QuariTix
 							{
 								// randomRadioID is a byte, so it wraps from 255 back to 0 and
 								// walks every address whose top two bytes are 255.
-								theParser.sendF8Packet(DiagParser.addressBytesToInt(255, 255, randomRadioID++), 0xd80);
+								theParser.sendF8Packet(DiagParser.addressBytesToInt(255, 255, randomRadioID++), Radio.MODEM_MODE);
 								Thread.Sleep(pollInterval);
 							}
 						}
@@ -170,7 +170,7 @@ namespace QuariTix
 
 					if(randomPollingEnabled)
 					{
-						theParser.sendF8Packet(DiagParser.addressBytesToInt(255, 255, randomRadioID++), 0xd80);
+						theParser.sendF8Packet(DiagParser.addressBytesToInt(255, 255, randomRadioID++), Radio.MODEM_MODE);
 						Thread.Sleep(pollInterval);
 					}
 				}
@@ -179,7 +179,7 @@ namespace QuariTix
 					if(focusedRadioID != -1)
 					{
 						// A focused radio not yet in resultsMap is polled at 0xd80, as in a cycle.
-						tempEep = resultsMap.Contains(focusedRadioID) ? ((Radio)resultsMap[focusedRadioID]).NextAddressToPoll : 0xd80;
+						tempEep = resultsMap.Contains(focusedRadioID) ? ((Radio)resultsMap[focusedRadioID]).NextAddressToPoll : Radio.MODEM_MODE;
 						theParser.sendF8Packet(focusedRadioID, tempEep);
 						if(debug){Console.WriteLine("Polling: {0}  with EEPROM: {1}", focusedRadioID, tempEep.ToString("x"));}
 
