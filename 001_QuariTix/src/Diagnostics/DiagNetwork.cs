@@ -60,7 +60,7 @@ namespace Diagnostics
         /// This timer fires every 2 s on a thread-pool thread. It gathers each radio's new alerts
         /// into the global queue, the log and email.
         /// </summary>
-        private System.Timers.Timer _alertsHarverster = new System.Timers.Timer(2000);
+        private System.Timers.Timer _alertsHarvester = new System.Timers.Timer(2000);
 
         private bool _dirty = false;
 
@@ -74,8 +74,8 @@ namespace Diagnostics
             _responseTickler.SynchronizingObject = _parent;
             _responseTickler.Elapsed += new System.Timers.ElapsedEventHandler(this.ResponseTimerTickHandler);
 
-            _alertsHarverster.Enabled = false;
-            _alertsHarverster.Elapsed += new System.Timers.ElapsedEventHandler(this.AlertsHarvesterTickHandler);
+            _alertsHarvester.Enabled = false;
+            _alertsHarvester.Elapsed += new System.Timers.ElapsedEventHandler(this.AlertsHarvesterTickHandler);
         }
 
 
@@ -453,7 +453,7 @@ namespace Diagnostics
                 // Start up the response tickler
                 //
                 _responseTickler.Start();
-                _alertsHarverster.Start();
+                _alertsHarvester.Start();
 
 
                 _connected = true;
@@ -525,7 +525,7 @@ namespace Diagnostics
             //
             // Stop the alerts harvester!
             //
-            _alertsHarverster.Stop();
+            _alertsHarvester.Stop();
 
 
             //

@@ -5156,7 +5156,7 @@ namespace QuariTix
 			}
 		}
 
-		public int Encrytption 
+		public int Encryption 
 		{
 			get 
 			{
