@@ -36,7 +36,7 @@ namespace CommPro.Tests.Diagnostics
 			return new F8Packet(Packet(0xF8, 0x0D, 0x91, signal + 16, 0x25, 0x66, 0x9D, 0, 250, signal + 16, 36, 0, 0, 128, 100, 128, 9, 15, 0x15, 0xE0));
 		}
 
-		// J5, J6, J7, J12: over TCP a bad address is refused in red, and the serial port chosen after it
+		// Over TCP a bad address is refused in red, and the serial port chosen after it
 		// has Next enabled; then the master and both slaves are listed with changing values, the weak
 		// slave's signal alert reaches the alerts list, and Disconnect ends the link.
 		[Fact]
@@ -89,7 +89,7 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J5, J12: over "serial" COM 9 (routed by SERIALNET_PORTS) the radios are listed until the radio
+		// Over "serial" COM 9 (routed by SERIALNET_PORTS) the radios are listed until the radio
 		// is lost, which disconnects.
 		[Fact]
 		public void SerialConnectListsTheRadiosUntilTheRadioIsLost()
@@ -119,7 +119,7 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J8: with logging on, the diagnostics and alerts CSV logs get their header and rows for the
+		// With logging on, the diagnostics and alerts CSV logs get their header and rows for the
 		// radios' packets and the alert.
 		[Fact]
 		public void LoggingWritesTheDiagnosticsAndAlertsCsvLogs()
@@ -151,7 +151,7 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J9: once the radio has returned it, Change EEPROM sets a slave's RS-232 mode to 8-Even-1 through
+		// Once the radio has returned it, Change EEPROM sets a slave's RS-232 mode to 8-Even-1 through
 		// the whole exchange; the radio then reports it and the forms are usable again.
 		[Fact]
 		public void ChangeEepromSetsASlavesRs232Mode()
@@ -190,7 +190,7 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J9: a change whose value the radio has not returned yet ends in a message, and no change dialog
+		// A change whose value the radio has not returned yet ends in a message, and no change dialog
 		// opens; once the radio has returned Network ID High 0 and Low erased to 0xFF, the dialog opens
 		// on 255.
 		[Fact]
@@ -224,7 +224,7 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J5, J11: the connection and the plot switches are kept in DiagNetworkSettings.xml after a
+		// The connection and the plot switches are kept in DiagNetworkSettings.xml after a
 		// connect and a close, and the next connect dialog offers them.
 		[Fact]
 		public void ConnectionAndPlotSwitchesAreKeptInTheSettings()
@@ -258,7 +258,7 @@ namespace CommPro.Tests.Diagnostics
 			}
 		}
 
-		// J10, J3: a network saved to an .inw file opens from the shell's command line in Diagnostics
+		// A network saved to an .inw file opens from the shell's command line in Diagnostics
 		// with its radios and plot switches; a file that is not a network ends in a message.
 		[Fact]
 		public void SavedNetworkOpensFromTheCommandLineAndABadFileIsReported()
@@ -308,7 +308,7 @@ namespace CommPro.Tests.Diagnostics
 			Ui.AnswerDialogs(() => main.Close(), DialogResult.No);
 		}
 
-		// J11: the selected radio's signal history is graphed over seconds; the Noise switch empties and
+		// The selected radio's signal history is graphed over seconds; the Noise switch empties and
 		// refills the noise series.
 		[Fact]
 		public void SelectedRadiosHistoryIsGraphedAndTheNoiseSwitchHidesItsSeries()
@@ -437,7 +437,7 @@ namespace CommPro.Tests.Diagnostics
 			Assert.Equal("Enabled (1)", radio.DiagnosticsString);
 		}
 
-		// J7: the switch that turns all alerts on for new radios is kept through a save and a load.
+		// The switch that turns all alerts on for new radios is kept through a save and a load.
 		[Fact]
 		public void AllAlertsDefaultIsKeptThroughSaveAndLoad()
 		{
@@ -449,7 +449,7 @@ namespace CommPro.Tests.Diagnostics
 			Assert.False(loaded.DefaultAllAlertsEnabled);
 		}
 
-		// J8: a log that is never shut down already holds its header and rows.
+		// A log that is never shut down already holds its header and rows.
 		[Fact]
 		public void ALogNeverShutDownHoldsItsRows()
 		{
@@ -463,7 +463,7 @@ namespace CommPro.Tests.Diagnostics
 			logger.Shutdown();
 		}
 
-		// J6: a slave's reply before the master is known, and focused polling of a radio not yet
+		// A slave's reply before the master is known, and focused polling of a radio not yet
 		// listed, keep the link up; the unlisted radio is asked for its first register.
 		[Fact]
 		public void ASlaveBeforeTheMasterAndAFocusedUnlistedRadioKeepTheLinkUp()
