@@ -29,16 +29,16 @@ namespace SpectrumAnalyzer
 		{
 			float avg = 0;
 			int validStored = 0;
-			bool ignoreFirst = false;
+			bool firstSkipped = false;
 			// The first queued frame is left out of the average of frame lengths.
-			foreach (byte[] i in data)
+			foreach (byte[] frameBytes in data)
 			{
-				if (ignoreFirst)
+				if (firstSkipped)
 				{
 					validStored++;
-					avg += i.Length;
+					avg += frameBytes.Length;
 				}
-				else ignoreFirst = true;
+				else firstSkipped = true;
 			}
 			// Empty or out-of-range input only clears IsValid and leaves the previous channel
 			// layout in place.
@@ -50,9 +50,9 @@ namespace SpectrumAnalyzer
 				{
 					// Distances are truncated to int. For example, an average of 113 gives
 					// distances of 128 and 1, so the first branch is taken.
-					int closer900 = (int)Math.Abs(avg - 241);
-					int closer2400 = (int)Math.Abs(avg - 112);
-					if (closer2400 < closer900)
+					int distance2400 = (int)Math.Abs(avg - 241);
+					int distance900 = (int)Math.Abs(avg - 112);
+					if (distance900 < distance2400)
 					{
 						m_description = "900MHz";
 						m_labels[0] = "902";
