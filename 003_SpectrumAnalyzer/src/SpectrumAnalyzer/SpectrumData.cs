@@ -25,23 +25,23 @@ namespace SpectrumAnalyzer
 			if (m_bDataGood)
 			{
 				float channelSum = 0;
-				float average = 0;
-				int j = 0;
-				int i = 0;
+				float zoneSum = 0;
+				int zoneIndex = 0;
+				int inZone = 0;
 				for (int count = 0; count < data.Length; count++)
 				{
 					channelSum += data[count];
-					i++;
-					average += data[count];
+					inZone++;
+					zoneSum += data[count];
 					// With 113 bytes and 7 per zone, 16 zones fill indexes 1 to 16, and the last
 					// byte counts only in index 0. With 242 bytes and 15 per zone, 240 bytes form
 					// zones, and the last 2 count only in index 0.
-					if (i == radType.ChannelsPerZone)
+					if (inZone == radType.ChannelsPerZone)
 					{
-						j++;
-						m_fAverages[j] = average / radType.ChannelsPerZone;
-						i = 0;
-						average = 0;
+						zoneIndex++;
+						m_fAverages[zoneIndex] = zoneSum / radType.ChannelsPerZone;
+						inZone = 0;
+						zoneSum = 0;
 					}
 				}
 				m_fAverages[0] = channelSum / data.Length;
