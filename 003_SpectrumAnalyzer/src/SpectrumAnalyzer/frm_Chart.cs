@@ -1787,14 +1787,14 @@ namespace SpectrumAnalyzer
 
 			RectangleF header = new RectangleF(page.X + xoffset, page.Y + yoffset, xoffset * 18, yoffset * 18);
 
-			System.Reflection.Assembly ref1 = 
+			System.Reflection.Assembly executingAssembly = 
 				System.Reflection.Assembly.GetExecutingAssembly();
-			Image bitmap1 = 
-				Image.FromStream(ref1.GetManifestResourceStream("SpectrumAnalyzer." + "Norlavik.png"));
+			Image logoImage = 
+				Image.FromStream(executingAssembly.GetManifestResourceStream("SpectrumAnalyzer." + "Norlavik.png"));
 
-			RectangleF rectangle = new RectangleF(header.X+1, header.Y+1, bitmap1.Width, bitmap1.Height);
+			RectangleF rectangle = new RectangleF(header.X+1, header.Y+1, logoImage.Width, logoImage.Height);
 			
-			pdfDoc.DrawImage(bitmap1, rectangle);
+			pdfDoc.DrawImage(logoImage, rectangle);
 
 			Pen pen1 = new Pen(Brushes.Black, 1);
 
@@ -1837,12 +1837,12 @@ namespace SpectrumAnalyzer
 
 
 			// Chart image is 17 margins wide and half as high, e.g. 680 x 340 for xoffset 40.
-			Size bitmap1Size = new Size(xoffset * (18-1), (int)(xoffset * (18-1) / 2.0));
-			Image bitmap2 = c1Chart1.GetImage(bitmap1Size);
+			Size chartBitmapSize = new Size(xoffset * (18-1), (int)(xoffset * (18-1) / 2.0));
+			Image chartBitmap = c1Chart1.GetImage(chartBitmapSize);
 
-			RectangleF rect2 = new RectangleF(header.X + 10, header.Y + 70, bitmap2.Width, bitmap2.Height);
+			RectangleF rect2 = new RectangleF(header.X + 10, header.Y + 70, chartBitmap.Width, chartBitmap.Height);
 			
-			pdfDoc.DrawImage(bitmap2, rect2);
+			pdfDoc.DrawImage(chartBitmap, rect2);
 
 			// Zone boxes assume the plot area starts 8% in and ends 4% before the right edge, e.g.
 			// 680 wide gives 54.4, 27.2 and boxes 37.4 wide. They must follow the chart margins.
@@ -1879,7 +1879,7 @@ namespace SpectrumAnalyzer
 			centeredFormat.Alignment = StringAlignment.Near;
 
 			textDraw.X = rect2.X + zoneStart;
-			textDraw.Y = rect2.Y + bitmap2.Height - 15;
+			textDraw.Y = rect2.Y + chartBitmap.Height - 15;
 			textDraw.Width = rect2.Width / 3;
 			textDraw.Height = 600;
 			pdfDoc.DrawString("Zone Averages", titleFont, pen1.Brush, textDraw, centeredFormat);
@@ -1900,7 +1900,7 @@ namespace SpectrumAnalyzer
 				}
 			}
 			textDraw.X = rect2.X + zoneStart;
-			textDraw.Y = rect2.Y + bitmap2.Height + 35;
+			textDraw.Y = rect2.Y + chartBitmap.Height + 35;
 			textDraw.Width = rect2.Width / 6;
 			textDraw.Height = 600;
 			StringBuilder text = new StringBuilder();
@@ -1911,7 +1911,7 @@ namespace SpectrumAnalyzer
 			pdfDoc.DrawString(text.ToString(), titleFont, pen1.Brush, textDraw, centeredFormat);
 
 			textDraw.X = rect2.X + rect2.Width * 0.3f;
-			textDraw.Y = rect2.Y + bitmap2.Height + 35;
+			textDraw.Y = rect2.Y + chartBitmap.Height + 35;
 			textDraw.Width = rect2.Width * 0.65f;
 			textDraw.Height = 600;
 			// Bands are below 50, then below 76, then the rest, so an average of 75.9 is reported
