@@ -1601,7 +1601,7 @@ namespace SpectrumAnalyzer
 			// One slot past the average bar so it is not drawn against the right edge, e.g. 64
 			// channels give an axis from 0 to 67.
 			ax.Max = m_RadioType.NumberChannels + 3;
-			ax.UnitMajor = (float)m_RadioType.ChannelsPerZone;
+			ax.UnitMajor = m_RadioType.ChannelsPerZone;
 			ax.AnnoMethod = C1.Win.C1Chart.AnnotationMethodEnum.ValueLabels;
 			ax.ValueLabels.Clear();
 			ax.ValueLabels.Add(1, m_RadioType.Labels[0]);
