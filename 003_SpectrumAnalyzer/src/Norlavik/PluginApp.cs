@@ -53,8 +53,7 @@ namespace Norlavik
 		{
 			get
 			{
-				string ret = "Spectrum Analyzer";
-				return ret;
+				return "Spectrum Analyzer";
 			}
 		}
 
@@ -65,8 +64,7 @@ namespace Norlavik
 				System.Reflection.Assembly asm;
 				asm = System.Reflection.Assembly.GetExecutingAssembly();
 				string version = asm.GetName().Version.ToString();
-				string ret = "Spectrum Analyzer - Version " + version + "\n";
-				return ret;
+				return "Spectrum Analyzer - Version " + version + "\n";
 			}
 		}
 
@@ -75,12 +73,10 @@ namespace Norlavik
 			get
 			{
 				Assembly _assembly;
-				Image img;
                 _assembly = Assembly.GetExecutingAssembly();
 				// The name must match the embedded resource. A missing resource gives a null
 				// stream, and Image.FromStream then throws.
-				img = Image.FromStream(_assembly.GetManifestResourceStream("SpectrumAnalyzer.Analyzer.png"));
-				return img;
+				return Image.FromStream(_assembly.GetManifestResourceStream("SpectrumAnalyzer.Analyzer.png"));
 			}
 		}
 
@@ -89,8 +85,7 @@ namespace Norlavik
 			get
 			{
 				// No file types are associated with this plug-in.
-				string[] exts = new string[0];
-				return exts;
+				return new string[0];
 			}
 		}
 
