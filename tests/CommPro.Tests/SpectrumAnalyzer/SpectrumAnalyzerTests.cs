@@ -192,7 +192,7 @@ namespace CommPro.Tests.SpectrumAnalyzer
 			Console.WriteLine("zones: " + Zones(chart));
 		}
 
-		// J15: Cancel leaves the stored options as they were after Reset, and closes the dialog over a
+		// Cancel leaves the stored options as they were after Reset, and closes the dialog over a
 		// field that does not validate.
 		[Fact]
 		public void CancelKeepsTheStoredOptionsAfterResetAndClosesOverABadField()
