@@ -624,7 +624,7 @@ namespace DorneRix
 				// InitializeComponent.
 				Infragistics.Win.UltraWinListBar.Item item = ultraListBar1.Groups["Norlavik"].Items.Add(appText, appText);
 				// ItemSelected reads the plugin back from Tag.
-				item.Tag = (object)plugin;
+				item.Tag = plugin;
 				Image img = plugin.GetAppIcon;
 				item.Appearance.Image = img;
 				item.Text = appText;
