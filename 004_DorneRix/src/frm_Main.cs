@@ -523,7 +523,7 @@ namespace DorneRix
 
 				// Third, get the proper type
 				Type[] types = assem.GetTypes();
-				Type iface = null;
+				Type pluginType = null;
 				for(int i = 0; i < types.Length; i++)
 				{
 					// The first type implementing the interface wins, matched by full name
@@ -531,16 +531,16 @@ namespace DorneRix
 					// constructor.
 					if(types[i].GetInterface("Norlavik.IPluginApp", true) != null)
 					{
-						iface = types[i];
+						pluginType = types[i];
 						break;
 					}
 				}
 
 				// Fourth, create an instance of the interface
-				if(iface != null)
+				if(pluginType != null)
 				{
 					// Bring it into a variable
-					IPluginApp newPlugin = (IPluginApp)Activator.CreateInstance(iface);
+					IPluginApp newPlugin = (IPluginApp)Activator.CreateInstance(pluginType);
 
 					return newPlugin;
 				}
