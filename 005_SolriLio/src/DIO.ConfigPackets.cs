@@ -187,10 +187,8 @@ namespace SolriLio
             packet[0] = 0x02;   //Start of packet
             packet[1] = 0x60;   //Transparent high length
             packet[2] = 0x9F;   //Transparent low length - always the same but not used in configurator
-            // The two header bytes take the numeric values of these index constants, so
-            // renumbering OUTPUT_ENABLED_3 or OUTPUT8_DELAY_TIME1 also changes these header bytes.
-            packet[3] = (Byte)OUTPUT_ENABLED_3;      //Destination(h) - config mode
-            packet[4] = (Byte)OUTPUT8_DELAY_TIME1;   //Destination(l)
+            packet[3] = 0x20;   //Destination(h) - config mode
+            packet[4] = 0x70;   //Destination(l)
             packet[5] = id1;    //configurator id
             packet[6] = id2;    //configurator id
             packet[7] = id3;    //configurator id

@@ -215,7 +215,7 @@ namespace SolriLio
                 s = i +
                 "\t\t\t\t " + (byte)_configValues[OUTPUT_REMOTE_ID_1 + ((i - 1) * 5)] +
                 "\t\t\t\t\t" + (byte)_configValues[OUTPUT_REMOTE_INPUT_1 + ((i - 1) * 5)] +
-                "\t\t\t\t\t" + (byte)_configValues[OUTPUT_FAILSAFE_TIME_1 + ((i - 1) * 5)] * (int)OUTPUT5_DELAY_MODE +
+                "\t\t\t\t\t" + (byte)_configValues[OUTPUT_FAILSAFE_TIME_1 + ((i - 1) * 5)] * 100 +
                 "\t\t\t\t " + failsafeStateHelper((byte)_configValues[OUTPUT_FAILSAFE_STATE_1 + ((i - 1) * 5)]) +
                 "\t\t\t\t" + convertOutputDelayBytes((byte)_configValues[OUTPUT1_DELAY_TIME0 + ((i - 1) * 5)], (byte)_configValues[OUTPUT1_DELAY_TIME1 + ((i - 1) * 5)], (byte)_configValues[OUTPUT1_DELAY_TIME2 + ((i - 1) * 5)], (byte)_configValues[OUTPUT1_DELAY_TIME3 + ((i - 1) * 5)]);
                 // Y is advanced before drawing, so the first row lands one line below the
@@ -365,49 +365,49 @@ namespace SolriLio
             _configValues.Add(OUTPUT_ENABLED_1, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_1, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_1, (byte)1);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_1, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_1, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_1, (byte)0);
 
             _configValues.Add(OUTPUT_ENABLED_2, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_2, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_2, (byte)2);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_2, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_2, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_2, (byte)0);
 
             _configValues.Add(OUTPUT_ENABLED_3, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_3, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_3, (byte)3);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_3, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_3, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_3, (byte)0);
 
             _configValues.Add(OUTPUT_ENABLED_4, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_4, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_4, (byte)4);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_4, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_4, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_4, (byte)0);
 
             _configValues.Add(OUTPUT_ENABLED_5, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_5, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_5, (byte)5);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_5, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_5, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_5, (byte)0);
 
             _configValues.Add(OUTPUT_ENABLED_6, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_6, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_6, (byte)6);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_6, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_6, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_6, (byte)0);
 
             _configValues.Add(OUTPUT_ENABLED_7, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_7, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_7, (byte)7);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_7, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_7, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_7, (byte)0);
 
             _configValues.Add(OUTPUT_ENABLED_8, (byte)1);
             _configValues.Add(OUTPUT_REMOTE_ID_8, (byte)0);
             _configValues.Add(OUTPUT_REMOTE_INPUT_8, (byte)8);
-            _configValues.Add(OUTPUT_FAILSAFE_TIME_8, (byte)OUTPUT5_DELAY_MODE);
+            _configValues.Add(OUTPUT_FAILSAFE_TIME_8, (byte)100);
             _configValues.Add(OUTPUT_FAILSAFE_STATE_8, (byte)0);
 
             _configValues.Add(DIAGNOSTICS_MODE, (byte)0);

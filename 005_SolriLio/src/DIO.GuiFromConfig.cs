@@ -46,9 +46,9 @@ namespace SolriLio
             this.comboBox_unitID.SelectedIndex = (byte)this._configValues[UNIT_ID];
             
             this.comboBox_freqKey.Items.Clear();
-            // The item count comes from this constant, so a stored key at or beyond it throws
+            // Keys 0 to 15 are listed, so a stored key of 16 or more throws
             // ArgumentOutOfRangeException when assigned below.
-            for (int i = 0; i < LOW_CURRENT_MODE; i++)
+            for (int i = 0; i < 16; i++)
             {
                 this.comboBox_freqKey.Items.Add(i);
             }
@@ -151,9 +151,9 @@ namespace SolriLio
             // Each item pairs the text shown in the list with the byte the device stores. The list
             // is ordered from longest to shortest, so the position in the list is not the stored
             // value.
-            this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_1.Items.Add(new ChangeItem("100", 1));
@@ -172,9 +172,9 @@ namespace SolriLio
             // Each failsafe timeout combo gets the same six items and the same matching search,
             // each against its own OUTPUT_FAILSAFE_TIME_n byte. Keep all eight lists in step when
             // changing the choices.
-            this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_2.Items.Add(new ChangeItem("100", 1));
@@ -186,9 +186,9 @@ namespace SolriLio
                     
                 }
             }
-            this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_3.Items.Add(new ChangeItem("100", 1));
@@ -200,9 +200,9 @@ namespace SolriLio
                     
                 }
             }
-            this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_4.Items.Add(new ChangeItem("100", 1));
@@ -214,9 +214,9 @@ namespace SolriLio
                     
                 }
             }
-            this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_5.Items.Add(new ChangeItem("100", 1));
@@ -228,9 +228,9 @@ namespace SolriLio
                     
                 }
             }
-            this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_6.Items.Add(new ChangeItem("100", 1));
@@ -242,9 +242,9 @@ namespace SolriLio
                     
                 }
             }
-            this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_7.Items.Add(new ChangeItem("100", 1));
@@ -256,9 +256,9 @@ namespace SolriLio
                     
                 }
             }
-            this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("10000", OUTPUT5_DELAY_MODE));
-            this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("5000", OUTPUT_FAILSAFE_TIME_6));
-            this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("3000", OUTPUT_FAILSAFE_TIME_2));
+            this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("10000", 100));
+            this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("5000", 50));
+            this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("3000", 30));
             this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("1000", 10));
             this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("500", 5));
             this.comboBox_failsafeTimeout_8.Items.Add(new ChangeItem("100", 1));

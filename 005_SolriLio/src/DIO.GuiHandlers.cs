@@ -423,9 +423,9 @@ namespace SolriLio
 			for (int i = 0; i < OUTPUT1_DELAY_TIME1; i++) {
 				configPacket[i] = bigPacket[i];
 			}
-			// Byte 4 is forced to RESERVED_10 before the checksum runs, so the checksum covers the
+			// Byte 4 is forced to 0x48 before the checksum runs, so the checksum covers the
 			// value actually sent. Moving this after the loop would make the checksum wrong.
-			configPacket[4] = RESERVED_10;
+			configPacket[4] = 0x48;
 
 			// XOR of bytes 1 up to OUTPUT1_DELAY_TIME0, excluding that index. Byte 0 is left out.
 			// For example, if bytes 1..3 are 0x01, 0x02 and 0x04 and the range stops there, the

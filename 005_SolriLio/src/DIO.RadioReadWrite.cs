@@ -78,7 +78,7 @@ namespace SolriLio
                 // byte. Header byte 4 is the number of bytes still to come, and the checksum is
                 // the last of them.
                 if ((radioinfo[0] == (byte)Port.CtrlEnum.STX) &&
-                                           (radioinfo[1] == (byte)OUTPUT5_DELAY_TIME0) &&
+                                           (radioinfo[1] == 96) &&
                                            (radioinfo[2] == 159) &&
                                            (radioinfo[3] == 1))
                 {
@@ -154,9 +154,8 @@ namespace SolriLio
                 psf.ResetProgress();
                 psf.StatusText = "Reading DIO Configuration....Please Wait";
                 psf.Refresh();
-                // The progress maximum is the numeric value of OUTPUT_FAILSAFE_TIME_8. Progress
-                // advances once per byte received.
-                psf.ProgressBarMax = OUTPUT_FAILSAFE_TIME_8;
+                // Progress advances once per byte received.
+                psf.ProgressBarMax = 60;
                 psf.AdvanceProgress();
 
                 // Purged again so that nothing left over from the ping reply is taken as the start
@@ -187,12 +186,11 @@ namespace SolriLio
                 byte[] returnHeader = SerialNET.Port.StringToByteArray(txt);
 
                 infoBuilder = new StringBuilder();
-                // Command byte 3 must equal the value of LOW_CURRENT_MODE for a config reply. The
-                // ping reply instead expects 1.
+                // Command byte 3 must be 16 for a config reply. The ping reply instead expects 1.
                 if ((returnHeader[0] == (byte)Port.CtrlEnum.STX) &&
-                    (returnHeader[1] == (byte)OUTPUT5_DELAY_TIME0) &&
+                    (returnHeader[1] == 96) &&
                     (returnHeader[2] == 159) &&
-                    (returnHeader[3] == (byte)LOW_CURRENT_MODE))
+                    (returnHeader[3] == 16))
                 {
 
 
@@ -442,7 +440,7 @@ namespace SolriLio
 
                 infoBuilder = new StringBuilder();
                 if ((radioinfo[0] == (byte)Port.CtrlEnum.STX) &&
-                                           (radioinfo[1] == (byte)OUTPUT5_DELAY_TIME0) &&
+                                           (radioinfo[1] == 96) &&
                                            (radioinfo[2] == 159) &&
                                            (radioinfo[3] == 1))
                 {
@@ -481,9 +479,8 @@ namespace SolriLio
                         int serial = (header[5] * (int)256 * (int)256) + (header[6] * (int)256) + header[7];
                         firmware = ((header[8] * 256) + header[9]);
                         int bcode = header[11];
-                        // Firmware 8000 with a build code below the numeric value of UNIT_ID is
-                        // refused before anything is written.
-                        if ((firmware == 8000) && (bcode < UNIT_ID))
+                        // Firmware 8000 with a build code below 12 is refused before anything is written.
+                        if ((firmware == 8000) && (bcode < 12))
                         {
                             psf.Dispose();
                             psf = null;
@@ -523,8 +520,7 @@ namespace SolriLio
                 psf.ResetProgress();
                 psf.StatusText = "Writing DIO Configuration....Please Wait.   May take up to 30 seconds.\n\nProgramming may appear to pause.";
                 psf.Refresh();
-                // The progress maximum is the numeric value of FREQUENCY_KEY.
-                psf.ProgressBarMax = FREQUENCY_KEY;
+                psf.ProgressBarMax = 15;
                 psf.AdvanceProgress();
 
                 // Screen values are copied into _configValues first, so the packet reflects what
@@ -583,12 +579,11 @@ namespace SolriLio
                 txt = infoBuilder.ToString();
                 byte[] returnHeader = SerialNET.Port.StringToByteArray(txt);
                 infoBuilder = new StringBuilder();
-                // A write reply must have command byte 3 equal to the numeric value of
-                // OUTPUT_REMOTE_ID_3.
+                // A write reply must have command byte 3 equal to 33.
                 if ((returnHeader[0] == (byte)Port.CtrlEnum.STX) &&
-                    (returnHeader[1] == (byte)OUTPUT5_DELAY_TIME0) &&
+                    (returnHeader[1] == 96) &&
                     (returnHeader[2] == 159) &&
-                    (returnHeader[3] == (byte)OUTPUT_REMOTE_ID_3))
+                    (returnHeader[3] == 33))
                 {
 
 
