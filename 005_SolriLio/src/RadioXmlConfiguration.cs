@@ -487,8 +487,8 @@ namespace SolriLio
 				if (isValid())
 				{
 					XmlNodeList radioNode = _theXml.DocumentElement.GetElementsByTagName("radio");
-					XmlAttribute serialAtt = ((XmlElement)radioNode[0]).GetAttributeNode("firmwareVersion");
-					return serialAtt.Value;
+					XmlAttribute firmwareAtt = ((XmlElement)radioNode[0]).GetAttributeNode("firmwareVersion");
+					return firmwareAtt.Value;
 				}
 				else
 					return null;
@@ -498,8 +498,8 @@ namespace SolriLio
 				if (isValid())
 				{
 					XmlNodeList radioNode = _theXml.DocumentElement.GetElementsByTagName("radio");
-					XmlAttribute serialAtt = ((XmlElement)radioNode[0]).GetAttributeNode("firmwareVersion");
-					serialAtt.Value = value;
+					XmlAttribute firmwareAtt = ((XmlElement)radioNode[0]).GetAttributeNode("firmwareVersion");
+					firmwareAtt.Value = value;
 				}
 			}
 		}
