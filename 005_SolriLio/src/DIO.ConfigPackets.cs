@@ -367,8 +367,7 @@ namespace SolriLio
             // This is the inverse of the byte split in updateConfigFromGui: 0x00 + 256 * 0x2E +
             // 65536 * 0x93 + 16777216 * 0x02 = 43200000. The arithmetic is done in int, so a byte3
             // of 0x80 or more wraps to a negative result under the default unchecked context.
-            int retVal = byte0 + (256 * byte1) + (65536 * byte2) + (16777216 * byte3);
-            return retVal;
+            return byte0 + (256 * byte1) + (65536 * byte2) + (16777216 * byte3);
         }
 
         /// <summary>

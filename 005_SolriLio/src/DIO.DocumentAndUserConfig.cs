@@ -37,12 +37,12 @@ namespace SolriLio
             // Format strings.
             System.Drawing.Font fontBoldC = new Font("Arial", 10, FontStyle.Bold);
             System.Drawing.Font fontBoldUL = new Font("Arial", 10, FontStyle.Bold | FontStyle.Underline);
-            System.Drawing.Font fontContent = new Font("Arial", (int)10);
-            System.Drawing.Font fontHeader = new Font("Arial", (int)14, FontStyle.Bold);
-            System.Drawing.Font fontDateTime = new Font("Arial", (int)12, FontStyle.Italic);
-            System.Drawing.Font fontSerial = new Font("Arial", (int)14);
-            System.Drawing.Font fontSerialContent = new Font("Arial", (int)12);
-            System.Drawing.Font fontSerialC = new Font("Arial", (int)10, FontStyle.Italic);
+            System.Drawing.Font fontContent = new Font("Arial", 10);
+            System.Drawing.Font fontHeader = new Font("Arial", 14, FontStyle.Bold);
+            System.Drawing.Font fontDateTime = new Font("Arial", 12, FontStyle.Italic);
+            System.Drawing.Font fontSerial = new Font("Arial", 14);
+            System.Drawing.Font fontSerialContent = new Font("Arial", 12);
+            System.Drawing.Font fontSerialC = new Font("Arial", 10, FontStyle.Italic);
             System.Drawing.Font fontTitle = new Font("Arial", FONT_HEIGHT, FontStyle.Bold);
             System.Drawing.Pen DrawPen = new System.Drawing.Pen(Brushes.Black, 1);
 
@@ -241,9 +241,9 @@ namespace SolriLio
             if (serial == "--")
                 serial = "Unknown";
 
-            string grr = "NorlavikDIOConfig-" + serial + ".pdf";
+            string fileName = "NorlavikDIOConfig-" + serial + ".pdf";
             // The result of saving and viewing the report is returned to the caller unchanged.
-            return Norlavik.Utilities.SaveAndViewReport(grr, doc);
+            return Norlavik.Utilities.SaveAndViewReport(fileName, doc);
         }
 
         // No template for DIO, display appropriate message and return

@@ -120,7 +120,7 @@ namespace SolriLio
                     {
                         // The serial number is three bytes, big-endian. For example,
                         // 0x01,0x02,0x03 gives 65536 + 512 + 3 = 66051.
-                        int serial = (packet[5] * (int)256 * (int)256) + (packet[6] * (int)256) + packet[7];
+                        int serial = (packet[5] * 256 * 256) + (packet[6] * 256) + packet[7];
                         // Firmware is a 16-bit big-endian value. For example, 0x23,0x28 gives
                         // 9000.
                         int firmware = ((packet[8] * 256) + packet[9]);
@@ -476,7 +476,7 @@ namespace SolriLio
                     }
                     if (checksum == header[header.Length - 1])
                     {
-                        int serial = (header[5] * (int)256 * (int)256) + (header[6] * (int)256) + header[7];
+                        int serial = (header[5] * 256 * 256) + (header[6] * 256) + header[7];
                         firmware = ((header[8] * 256) + header[9]);
                         int bcode = header[11];
                         // Firmware 8000 with a build code below 12 is refused before anything is written.
