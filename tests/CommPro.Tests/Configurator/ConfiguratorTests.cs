@@ -121,7 +121,7 @@ namespace CommPro.Tests.Configurator
 			Console.WriteLine("rejected:" + Settings(form));
 		}
 
-		// J21: a configuration keeps its long description through two sets, validates again once a
+		// A configuration keeps its long description through two sets, validates again once a
 		// fault in it is put right, and reads its values past a comment; a template with no
 		// configInfo is invalid.
 		[Fact]
