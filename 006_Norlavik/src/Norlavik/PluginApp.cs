@@ -62,9 +62,7 @@ namespace Norlavik
 				// The version comes from this assembly, so the about text follows its build
 				// number.
 				string ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-				string about = "Configurator - Version " + ver + "\n";
-
-				return about; 
+				return "Configurator - Version " + ver + "\n";
 			}
 		}
 
@@ -73,8 +71,7 @@ namespace Norlavik
 			get
 			{				
 				// The resource name must match the embedded icon's manifest name exactly.
-				Image a = Image.FromStream( Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaviMex.Configurator.png") );
-				return a;
+				return Image.FromStream( Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaviMex.Configurator.png") );
 			}
 		}
 
@@ -83,8 +80,7 @@ namespace Norlavik
 			get
 			{
 				// The extension is given without a leading dot.
-				string[] ext = new string[]{"irc"};
-				return ext;
+				return new string[]{"irc"};
 			}
 		}
 
