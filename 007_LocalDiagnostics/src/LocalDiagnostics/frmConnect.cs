@@ -517,7 +517,7 @@ namespace LocalDiagnostics
 		#region Private Methods 
 		private bool doConnect()
 		{
-			IPEndPoint iPEndPoint;
+			IPEndPoint endPoint;
 			
 			if (_connectionMode == CONNECTION_MODE_SERIAL)
 			{
@@ -550,14 +550,14 @@ namespace LocalDiagnostics
 
 			else if (_connectionMode == CONNECTION_MODE_IP)
 			{
-				iPEndPoint	= null;
+				endPoint	= null;
 				
 				try
 				{
-					iPEndPoint = new IPEndPoint(System.Net.IPAddress.Parse(_ipAddress), _tcpPort);
+					endPoint = new IPEndPoint(System.Net.IPAddress.Parse(_ipAddress), _tcpPort);
 
-					_socket = new Socket(iPEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-					_socket.Connect(iPEndPoint);
+					_socket = new Socket(endPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+					_socket.Connect(endPoint);
 					_connected = true;
 					return true;
 				}
