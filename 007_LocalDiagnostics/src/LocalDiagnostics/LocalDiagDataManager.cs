@@ -112,12 +112,12 @@ namespace LocalDiagnostics
 			}
 		}
 
-		private void calculateAverages2()
+		private void calculateAverages()
 		{
-			int _totalSignal = 0;
-			int _totalNoise = 0;
-			int _totalVSWR = 0;
-			int _totalCurrent = 0;
+			int totalSignal = 0;
+			int totalNoise = 0;
+			int totalVSWR = 0;
+			int totalCurrent = 0;
 
 			// Before any packet the averages keep the values clearData gave them.
 			if (_signalDataL.Count == 0)
@@ -125,20 +125,20 @@ namespace LocalDiagnostics
 
 			for (int i = 0; i < _signalDataL.Count; i++)
 			{
-				_totalSignal += (int)_signalDataL.GetByIndex(i);
-				_totalNoise += (int)_noiseDataL.GetByIndex(i);
+				totalSignal += (int)_signalDataL.GetByIndex(i);
+				totalNoise += (int)_noiseDataL.GetByIndex(i);
 			}
 
 			for (int i = 0; i < _vswrDataL.Count; i++)
 			{
-				_totalVSWR += (int)_vswrDataL.GetByIndex(i);
-				_totalCurrent += (int)_currentDataL.GetByIndex(i);
+				totalVSWR += (int)_vswrDataL.GetByIndex(i);
+				totalCurrent += (int)_currentDataL.GetByIndex(i);
 			}
 
-			_averageSignal = _totalSignal / _signalDataL.Count;
-			_averageNoise = _totalNoise / _noiseDataL.Count;
-			_averageVSWR = _totalVSWR / _vswrDataL.Count;
-			_averageXmitCurrent = _totalCurrent / _currentDataL.Count;
+			_averageSignal = totalSignal / _signalDataL.Count;
+			_averageNoise = totalNoise / _noiseDataL.Count;
+			_averageVSWR = totalVSWR / _vswrDataL.Count;
+			_averageXmitCurrent = totalCurrent / _currentDataL.Count;
 			_averageSNR = _averageSignal - _averageNoise;
 		}
 		#endregion Public Instance Methods
@@ -269,7 +269,7 @@ namespace LocalDiagnostics
 
 		public void update()
 		{
-			calculateAverages2();
+			calculateAverages();
 		}	
 	}
 }
