@@ -67,7 +67,7 @@ namespace LocalDiagnostics
 			_totalBytesTransmitted		= 0;
 			_totalBytesReceived			= 0;
 
-			_band						= 0;
+			_band						= BAND_UNKNOWN;
 		}
 
 		public void addPacket(LocalDiagPacket thePacket)

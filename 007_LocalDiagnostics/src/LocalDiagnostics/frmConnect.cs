@@ -327,7 +327,7 @@ namespace LocalDiagnostics
 
 			ShowMethodPanel();
 
-			optConnectionMethod.CheckedIndex = 0;
+			optConnectionMethod.CheckedIndex = CONNECTION_MODE_SERIAL;
 			
 			LoadCOMPorts();
 			LoadIP();

@@ -54,7 +54,7 @@ namespace LocalDiagnostics {
         private LocalDiagParser _parser;
         private LocalDiagDataManager _dataManager;
         private bool _connected = false;
-        private int _connectionMode = 0; // default to serial
+        private int _connectionMode = frmConnect.CONNECTION_MODE_SERIAL; // default to serial
         private int _cycleCount = 0;
         private int _totalCycles = 0;
         private bool _debug = true;
@@ -795,14 +795,14 @@ namespace LocalDiagnostics {
                 _connectionMode = f.ConnectionMode;
                 
                 // Mode 0 is serial and mode 1 is TCP. Only these two values create a parser.
-                if ( _connectionMode == 0 ) {
+                if ( _connectionMode == frmConnect.CONNECTION_MODE_SERIAL ) {
                     // serial port connection
                     _parser = new LocalDiagParser( _debug, f.SerialPort );
                     labStatusLeft.Text = "Connected: COM" + f.SerialPortNumber.ToString();
 
                 }
 
-                if ( _connectionMode == 1 ) {
+                if ( _connectionMode == frmConnect.CONNECTION_MODE_IP ) {
                     // TCP connection
                     _parser = new LocalDiagParser( _debug, f.TCPSocket );
                     labStatusLeft.Text = "Connected: " + f.IPAddress + ":" + f.TCPPort.ToString();
@@ -946,12 +946,12 @@ namespace LocalDiagnostics {
 
                     // Band 1 repeats the designer's 902 to 928 MHz range. Any band other than 1 or
                     // 2 leaves the axis as it was.
-                    case 1: // 900 MHz band
+                    case LocalDiagDataManager.BAND_900: // 900 MHz band
                         c1Chart1.ChartArea.AxisX.Max = 928;
                         c1Chart1.ChartArea.AxisX.Min = 902;
                         c1Chart1.ChartArea.AxisX.Origin = 902;
                         break;
-                    case 2: // 2.4 GHz band
+                    case LocalDiagDataManager.BAND_24: // 2.4 GHz band
                         c1Chart1.ChartArea.AxisX.Max = 2484;
                         c1Chart1.ChartArea.AxisX.Min = 2400;
                         c1Chart1.ChartArea.AxisX.Origin = 2400;
