@@ -1050,13 +1050,13 @@ namespace LocalDiagnostics {
             pdfDoc.DrawRectangle( pen, docRect ); //document rectangle
 
             //draw header
-            int VGap05 = (int)(docRect.Width * 0.05);
-            // Despite their names, VGap05 is 5% of the width and HGap05 is 5% of the height. The
+            int XGap05 = (int)(docRect.Width * 0.05);
+            // XGap05 is 5% of the width and YGap05 is 5% of the height. The
             // header area is 18 gaps, which is 90% of each.
-            int HGap05 = (int)(docRect.Height * 0.05);
+            int YGap05 = (int)(docRect.Height * 0.05);
 
-            RectangleF headerRect = new RectangleF( docRect.X + VGap05, docRect.Y + HGap05,
-                                                    VGap05 * 18, HGap05 * 18 );
+            RectangleF headerRect = new RectangleF( docRect.X + XGap05, docRect.Y + YGap05,
+                                                    XGap05 * 18, YGap05 * 18 );
 
             //get image from resources
 
@@ -1109,8 +1109,8 @@ namespace LocalDiagnostics {
 
 
             // The chart image is 17 gaps wide and 10 gaps high, because 20 / 2 is 10. With a
-            // border width of 720, for example, VGap05 is 36 and the image is 612 by 360.
-            Size imageSize = new Size( VGap05 * 17, (int)(VGap05 * 20 / 2) );
+            // border width of 720, for example, XGap05 is 36 and the image is 612 by 360.
+            Size imageSize = new Size( XGap05 * 17, (int)(XGap05 * 20 / 2) );
             Image chartImage = c1Chart1.GetImage( imageSize );
             RectangleF chartImageRect = new RectangleF( headerRect.X + 20, headerRect.Y + 60, chartImage.Width, chartImage.Height );
 
