@@ -23,7 +23,7 @@ namespace LocalDiagnostics
 		{
 			get 
 			{ 
-				return (int)thePacket[8]; 
+				return thePacket[8]; 
 			}
 		}
 
@@ -31,7 +31,7 @@ namespace LocalDiagnostics
 		{
 			get 
 			{ 
-				return (int)thePacket[1]; 
+				return thePacket[1]; 
 			}
 		}
 
@@ -39,7 +39,7 @@ namespace LocalDiagnostics
 		{
 			get 
 			{ 
-				return -(int)thePacket[3]; 
+				return -thePacket[3]; 
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace LocalDiagnostics
 		{
 			get 
 			{ 
-				return -(int)thePacket[2]; 
+				return -thePacket[2]; 
 
 			}
 		}
@@ -56,7 +56,7 @@ namespace LocalDiagnostics
 		{
 			get 
 			{ 
-				return (int)thePacket[4]; 
+				return thePacket[4]; 
 			}
 		}
 
@@ -64,7 +64,7 @@ namespace LocalDiagnostics
 		{
 			get 
 			{ 
-				return (int)thePacket[5]; 
+				return thePacket[5]; 
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace LocalDiagnostics
 		{
 			get 
 			{ 
-				return Convert.ToInt32(thePacket[7] * 2000 / 255);
+				return thePacket[7] * 2000 / 255;
 			}
 		}
 		#endregion Public Instance Methods

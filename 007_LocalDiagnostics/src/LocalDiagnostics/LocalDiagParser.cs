@@ -52,8 +52,8 @@ namespace LocalDiagnostics {
 		private int bytesInBuffer = 0;
 		private int bufferPosition = 0;
 
-		private byte currentByte = (byte)0;
-		private byte checksum = (byte)0;
+		private byte currentByte = 0;
+		private byte checksum = 0;
 		private bool _debug = false;
 
 		public LocalDiagParser(bool debug, SerialNET.Port serialPort) {
@@ -155,7 +155,7 @@ namespace LocalDiagnostics {
 							return(streamBuffer[bufferPosition]);
 						} else {
 							Console.WriteLine("Exiting from Read b/c not connected");
-							return(byte) 0;
+							return 0;
 						}
 					} else if (mode == MODE_SOCKET){
 						bytesInBuffer = 0;
@@ -173,7 +173,7 @@ namespace LocalDiagnostics {
 									disconnectedHandler.Invoke(this, new DisconnectedEventArgs(DisconnectedEventArgs.DISCONNECTED_IP));
 								}
 								
-								return (byte)0;
+								return 0;
 							}
 							
 							if(bytesInBuffer == 0)
@@ -186,15 +186,15 @@ namespace LocalDiagnostics {
 							return streamBuffer[bufferPosition];
 						} else {
 							Console.WriteLine("Exiting SOCKET Read b/c not connected");
-							return (byte)0;
+							return 0;
 						}
 					} else {
 						Thread.Sleep(300);
-						return (byte)0;
+						return 0;
 					}
 				} else {
 					Thread.Sleep(300);
-					return (byte)0;
+					return 0;
 				}
 			}
 		}
@@ -212,7 +212,7 @@ namespace LocalDiagnostics {
 					// A fresh array is made for each packet because listeners keep the one they
 					// receive. Index 0 is left as 0 and never holds the sync byte.
 					packetBuffer = new byte[PACKET_BUFFER_SIZE];
-					checksum = (byte) 0;
+					checksum = 0;
 					for(int i = 1; i < PACKET_BUFFER_SIZE; i++){
 						packetBuffer[i] = read();
 						if(i < PACKET_BUFFER_SIZE - 1)

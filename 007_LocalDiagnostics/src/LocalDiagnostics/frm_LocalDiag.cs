@@ -853,7 +853,7 @@ namespace LocalDiagnostics {
                 _parser = null;
             } catch ( Exception ex ) {
                 if ( _debug )
-                    CodeProject.Dialog.MsgBox.Show( this, "Error disconnecting:\r\n\r\n" + ex.Message.ToString(), "Error Disconnecting", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                    CodeProject.Dialog.MsgBox.Show( this, "Error disconnecting:\r\n\r\n" + ex.Message, "Error Disconnecting", MessageBoxButtons.OK, MessageBoxIcon.Error );
 
             }
 
@@ -1110,7 +1110,7 @@ namespace LocalDiagnostics {
 
             // The chart image is 17 gaps wide and 10 gaps high, because 20 / 2 is 10. With a
             // border width of 720, for example, XGap05 is 36 and the image is 612 by 360.
-            Size imageSize = new Size( XGap05 * 17, (int)(XGap05 * 20 / 2) );
+            Size imageSize = new Size( XGap05 * 17, XGap05 * 20 / 2 );
             Image chartImage = c1Chart1.GetImage( imageSize );
             RectangleF chartImageRect = new RectangleF( headerRect.X + 20, headerRect.Y + 60, chartImage.Width, chartImage.Height );
 
