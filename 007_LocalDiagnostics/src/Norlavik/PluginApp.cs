@@ -39,8 +39,7 @@ namespace Norlavik
 
 		public string GetAppName{
 			get { 
-				string csAppName = "Local Diagnostics";
-				return (csAppName);
+				return "Local Diagnostics";
 			}
 		}
 
@@ -49,8 +48,7 @@ namespace Norlavik
 				AssemblyName n = Assembly.GetExecutingAssembly().GetName();
 				string version = n.Version.ToString();
  
-				string csAppAboutString = "LocalDiagnostics - Version " + version +"\n";
-				return(csAppAboutString);
+				return "LocalDiagnostics - Version " + version +"\n";
 			}
 		}
 
@@ -59,16 +57,14 @@ namespace Norlavik
 				Assembly a = Assembly.GetExecutingAssembly();
 				// The resource name must match the embedded file's default namespace and name, or
 				// FromStream receives null.
-				System.Drawing.Image i = System.Drawing.Image.FromStream(a.GetManifestResourceStream("LocalDiagnostics.LocalDiagnostics.png"));
-				return(i);
+				return System.Drawing.Image.FromStream(a.GetManifestResourceStream("LocalDiagnostics.LocalDiagnostics.png"));
 			}
 		}
 
 		public string[] GetFileExtensions{
 			get {
 				// An empty array means the plug-in opens no file types.
-				string[] csaListFiles = new string[0];
-				return(csaListFiles);
+				return new string[0];
 			}
 		}
 
