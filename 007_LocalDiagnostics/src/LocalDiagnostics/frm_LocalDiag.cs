@@ -1213,8 +1213,7 @@ namespace LocalDiagnostics {
 
 
             // save a report with a file name
-            string strSaveFilePath = "";
-            strSaveFilePath = "Norlavik-LocalDiagnostics.pdf";
+            string strSaveFilePath = "Norlavik-LocalDiagnostics.pdf";
 
             Norlavik.Utilities.SaveAndViewReport( strSaveFilePath, pdfDoc );
 
