@@ -7,7 +7,7 @@ using SerialNET;
 
 namespace LocalDiagnostics {
 	public delegate void newDiagPacketEventHandler(object sender, PacketEventArgs e);
-	public delegate void newDisconnectedEventHandler(object sends, DisconnectedEventArgs e);
+	public delegate void newDisconnectedEventHandler(object sender, DisconnectedEventArgs e);
 
 	public class LocalDiagParser {
 		private const int MODE_SERIAL = 0;
