@@ -32,7 +32,7 @@ namespace CommPro.Tests.LocalDiagnostics
 			return frame;
 		}
 
-		// J1: the shell lists the real plug-in with its icon; picking it opens the form and its connect dialog.
+		// The shell lists the real plug-in with its icon; picking it opens the form and its connect dialog.
 		[Fact]
 		public void ShellListsLocalDiagnosticsAndPickingItOpensTheConnectDialog()
 		{
@@ -60,7 +60,7 @@ namespace CommPro.Tests.LocalDiagnostics
 			main.Close();
 		}
 
-		// J24, J25: over TCP, an empty address is refused in red; then the dialog reports the link, and the
+		// Over TCP, an empty address is refused in red; then the dialog reports the link, and the
 		// chart and the averages fill.
 		[Fact]
 		public void TcpConnectRefusesAnEmptyAddressThenFillsTheChartAndAverages()
@@ -91,7 +91,7 @@ namespace CommPro.Tests.LocalDiagnostics
 			}
 		}
 
-		// J24, J27: over "serial" COM 7 (routed by SERIALNET_PORTS) the values fill until the radio is lost.
+		// Over "serial" COM 7 (routed by SERIALNET_PORTS) the values fill until the radio is lost.
 		[Fact]
 		public void SerialConnectFillsTheAveragesUntilTheRadioIsLost()
 		{
@@ -111,7 +111,7 @@ namespace CommPro.Tests.LocalDiagnostics
 			}
 		}
 
-		// J26: Pause freezes the values and enables Document, which writes the PDF report.
+		// Pause freezes the values and enables Document, which writes the PDF report.
 		[Fact]
 		public void PauseFreezesTheValuesAndDocumentWritesThePdf()
 		{
@@ -142,7 +142,7 @@ namespace CommPro.Tests.LocalDiagnostics
 			Assert.Contains("/Width 612/Height 360", pdf);
 		}
 
-		// J27: Disconnect stops the parser and brings the form back to "not connected".
+		// Disconnect stops the parser and brings the form back to "not connected".
 		[Fact]
 		public void DisconnectReturnsTheFormToNotConnected()
 		{
